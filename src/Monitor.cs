@@ -7,6 +7,9 @@ namespace OptiStore
 {
 	class Monitor
     {
+        /// <summary>Columns of the parameter list rows: number, value, name, "*" modified marker.</summary>
+        public enum FormatColumns { NUMBER = 0, VALUE = 1, NAME = 2, PARAMETER = 3 }
+
         private const int INDICATORDISABLE = 0;
         private const int DIGIINON = 1;
         private const int RELAYOUTON = 2;

@@ -14,11 +14,11 @@ namespace OptiStore
         {
             get
             {
-                return Para_Drive.ParaSetInformation.DriveType;
+                return ParaSetInformation.DriveType;
             }
             set
             {
-                Para_Drive.ParaSetInformation.DriveType = value;
+                ParaSetInformation.DriveType = value;
                 this.ParaFileVersion = (int)this.DriveVersion;
                 this.SetSpeedRelatedParamMaxValues();
             }
@@ -158,18 +158,18 @@ namespace OptiStore
                 this.Read3GVM_Paraset_File();
             }
             //Modify something according to the data read from file.
-            if (Para_Drive.ParaSetInformation.Hours_Minutes_Valid)
+            if (ParaSetInformation.Hours_Minutes_Valid)
             {
                 // The operating time is stored as the only entry of the P2-39 list. Nothing is
                 // replaced when the file holds no valid hours.
-                this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P239].ParameterList[0] = Para_Drive.ParaSetInformation.Hours_Info;
+                this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P239].ParameterList[0] = ParaSetInformation.Hours_Info;
             }
 
             // Files of version 0xC8 (200) or lower carry P4-05 and the extra group-5/6 values in
             // an older layout, so they are rewritten into the current one here.
             if (this.ParaFileVersion <= 0xC8)
             {
-                if (Para_Drive.ParaSetInformation.Group5_6_Valid)
+                if (ParaSetInformation.Group5_6_Valid)
                 {
                     int reservedValue_low;
                     int power_low;
@@ -214,8 +214,8 @@ namespace OptiStore
 
             // Size and voltage are derived only after the file has been read, because they depend
             // on the P2-40 rating read from it.
-            Para_Drive.ParaSetInformation.Size = this.Get_SizeNO();
-            Para_Drive.ParaSetInformation.Voltage = this.Get_Voltage();
+            ParaSetInformation.Size = this.Get_SizeNO();
+            ParaSetInformation.Voltage = this.Get_Voltage();
 
             //Correct the content of P2-24 ParameterList
             this.Set_CorrectP224ParaList(Convert.ToInt32(this.ReadRangePara_Current_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P109)), false, (int)LI_G2.P224);
@@ -943,7 +943,7 @@ namespace OptiStore
             this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P239].DefaultIndex = 0;
 
             //P2-40
-            this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].ParameterList = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? this.PowerRatingList_kW : this.PowerRatingList_HP;
+            this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].ParameterList = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? this.PowerRatingList_kW : this.PowerRatingList_HP;
 
             this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].ReadOnly = false;
             this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].GroupNO = 2;
@@ -1026,8 +1026,8 @@ namespace OptiStore
         private void Initialize_RP_G1()
         {
             //P1-01
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P101].DefaultValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P101].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "250.0" : "300.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P101].DefaultValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P101].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "250.0" : "300.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P101].MinValue = "0.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P101].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P101].GroupNO = 1;
@@ -1035,7 +1035,7 @@ namespace OptiStore
 
             //P1-02
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P102].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P102].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P102].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P102].MinValue = "0.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P102].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P102].GroupNO = 1;
@@ -1074,7 +1074,7 @@ namespace OptiStore
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P108].ParaNO = 8;
 
             //P1-09
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P109].DefaultValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50" : "60";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P109].DefaultValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50" : "60";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P109].MaxValue = "500";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P109].MinValue = "25";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P109].ParameterUnit = Para_Drive.HZ;
@@ -1090,8 +1090,8 @@ namespace OptiStore
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P110].ParaNO = 10;
 
             //P1-11
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P111].DefaultValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P111].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P111].DefaultValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P111].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             // The range is symmetric: a 50.0 maximum gives a "-50.0" minimum.
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P111].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P111].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P111].ParameterUnit = Para_Drive.HZ;
@@ -1119,7 +1119,7 @@ namespace OptiStore
 
             //P2-02
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P202].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P202].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P202].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             // Symmetric range, as for P1-11. ModifyParaSet keeps this symmetry when P1-01 changes.
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P202].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P202].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P202].ParameterUnit = Para_Drive.HZ;
@@ -1128,7 +1128,7 @@ namespace OptiStore
 
             //P2-03
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P203].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P203].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P203].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P203].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P203].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P203].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P203].GroupNO = 2;
@@ -1136,7 +1136,7 @@ namespace OptiStore
 
             //P2-04
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P204].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P204].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P204].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P204].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P204].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P204].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P204].GroupNO = 2;
@@ -1144,7 +1144,7 @@ namespace OptiStore
 
             //P2-05
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P205].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P205].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P205].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P205].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P205].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P205].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P205].GroupNO = 2;
@@ -1152,7 +1152,7 @@ namespace OptiStore
 
             //P2-06
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P206].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P206].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P206].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P206].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P206].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P206].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P206].GroupNO = 2;
@@ -1160,7 +1160,7 @@ namespace OptiStore
 
             //P2-07
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P207].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P207].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P207].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P207].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P207].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P207].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P207].GroupNO = 2;
@@ -1168,7 +1168,7 @@ namespace OptiStore
 
             //P2-08
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P208].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P208].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P208].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P208].MinValue = "-" + this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P208].MaxValue;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P208].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P208].GroupNO = 2;
@@ -1176,7 +1176,7 @@ namespace OptiStore
 
             //P2-09
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P209].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P209].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P209].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P209].MinValue = "0.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P209].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P209].GroupNO = 2;
@@ -1184,7 +1184,7 @@ namespace OptiStore
 
             //P2-10
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P210].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P210].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P210].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P210].MinValue = "0.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P210].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group2][(int)RI_G2.P210].GroupNO = 2;
@@ -1401,7 +1401,7 @@ namespace OptiStore
 
             //P4-09
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group4][(int)RI_G4.P409].DefaultValue = "0.0";
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group4][(int)RI_G4.P409].MaxValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group4][(int)RI_G4.P409].MaxValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50.0" : "60.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group4][(int)RI_G4.P409].MinValue = "0.0";
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group4][(int)RI_G4.P409].ParameterUnit = Para_Drive.HZ;
             this.RangeParameters[(int)Para_Drive.ParaGroup.Group4][(int)RI_G4.P409].GroupNO = 4;
@@ -1437,7 +1437,7 @@ namespace OptiStore
         /// </summary>
         private void Initialize_NecessaryVariables()
         {
-            Para_Drive.ParaSetInformation.DriveType = (int)Para_Drive.DriveType.S3G_2_21;
+            ParaSetInformation.DriveType = (int)Para_Drive.DriveType.S3G_2_21;
 
             //Set the reserved parameters
             this.Para_Reserved[(int)Para_Drive.ParaGroup.Group1] = new int[] { -1 };
@@ -1456,7 +1456,7 @@ namespace OptiStore
 
             // Texts are loaded for all seven groups, even though only groups 1..4 have parameters
             // defined here.
-            ImportLangText targetLangText = new ImportLangText(this.DescriptionText_Default, Para_Drive.ParaSetInformation.DriveType);
+            ImportLangText targetLangText = new ImportLangText(this.DescriptionText_Default, ParaSetInformation.DriveType);
             for (int GroupIndex = (int)Para_Drive.ParaGroup.Group1; GroupIndex <= (int)Para_Drive.ParaGroup.Group7; GroupIndex++)
             {
                 this.LangShortDescription_Default[GroupIndex] = targetLangText.Get_ShortDescription(GroupIndex);
@@ -2031,12 +2031,12 @@ namespace OptiStore
                                     if (Para_Drive.RPM == this.ReadRangePara_Unit((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101))
                                     {
                                         //UI convert
-                                        this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, Para_Drive.ParaSetInformation.Pfactor);
-                                        this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P102, Para_Drive.ParaSetInformation.Pfactor);
-                                        this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P111, Para_Drive.ParaSetInformation.Pfactor);
+                                        this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, ParaSetInformation.Pfactor);
+                                        this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P102, ParaSetInformation.Pfactor);
+                                        this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P111, ParaSetInformation.Pfactor);
                                         for (int index = (int)RI_G2.P202; index <= (int)RI_G2.P210; index++)
                                         {
-                                            this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group2, index, Para_Drive.ParaSetInformation.Pfactor);
+                                            this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group2, index, ParaSetInformation.Pfactor);
                                         }
 
                                         //Unit change
@@ -2064,18 +2064,18 @@ namespace OptiStore
                                     // already in rpm, the else branch converts them back to Hz
                                     // with this old factor and then to rpm with the current
                                     // Pfactor.
-                                    int previousFactor = Para_Drive.ParaSetInformation.Pfactor;
+                                    int previousFactor = ParaSetInformation.Pfactor;
                                     int speedFactor;
                                     Get_S_P_Factor(out speedFactor);
 
                                     if (Para_Drive.HZ == this.ReadRangePara_Unit((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101))
                                     {
-                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, Para_Drive.ParaSetInformation.Pfactor);
-                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P102, Para_Drive.ParaSetInformation.Pfactor);
-                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P111, Para_Drive.ParaSetInformation.Pfactor);
+                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, ParaSetInformation.Pfactor);
+                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P102, ParaSetInformation.Pfactor);
+                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P111, ParaSetInformation.Pfactor);
                                         for (int index = (int)RI_G2.P202; index <= (int)RI_G2.P210; index++)
                                         {
-                                            this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group2, index, Para_Drive.ParaSetInformation.Pfactor);
+                                            this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group2, index, ParaSetInformation.Pfactor);
                                         }
 
                                         this.WriteRangePara_ParameterUnit((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, Para_Drive.RPM);
@@ -2089,17 +2089,17 @@ namespace OptiStore
                                     else
                                     {
                                         this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, previousFactor);
-                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, Para_Drive.ParaSetInformation.Pfactor);
+                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, ParaSetInformation.Pfactor);
 
                                         this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P102, previousFactor);
-                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P102, Para_Drive.ParaSetInformation.Pfactor);
+                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P102, ParaSetInformation.Pfactor);
 
                                         this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P111, previousFactor);
-                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P111, Para_Drive.ParaSetInformation.Pfactor);
+                                        this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P111, ParaSetInformation.Pfactor);
                                         for (int index = (int)RI_G2.P202; index <= (int)RI_G2.P210; index++)
                                         {
                                             this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group2, index, previousFactor);
-                                            this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group2, index, Para_Drive.ParaSetInformation.Pfactor);
+                                            this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group2, index, ParaSetInformation.Pfactor);
                                         }
                                     }
                                 }
@@ -2316,7 +2316,7 @@ namespace OptiStore
                                 // set against P1-09 in Hz. It is then converted back to rpm.
                                 if (Para_Drive.HZ != this.ReadRangePara_Unit((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101))
                                 {   //ReadRangePara_Unit((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101) is "RPM"
-                                    this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, Para_Drive.ParaSetInformation.Pfactor);
+                                    this.Convert_rpm_Hz((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, ParaSetInformation.Pfactor);
 
                                     if (Convert.ToInt32(this.ReadRangePara_Current_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P109)) * 5 < Convert.ToInt32(this.ReadRangePara_Max_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P109)))
                                     {
@@ -2326,7 +2326,7 @@ namespace OptiStore
                                     {
                                         this.WriteRangePara_Max_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, this.ReadRangePara_Max_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P109));
                                     }
-                                    this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, Para_Drive.ParaSetInformation.Pfactor);
+                                    this.Convert_Hz_rpm((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P101, ParaSetInformation.Pfactor);
                                 }
                                 else
                                 {
@@ -2391,8 +2391,8 @@ namespace OptiStore
                             case (int)LI_G2.P240:   //P2-40
                                 // Size and voltage are taken from the new rating first, because
                                 // the P1-09 and P2-24 steps after it read them.
-                                Para_Drive.ParaSetInformation.Size = this.Get_SizeNO();
-                                Para_Drive.ParaSetInformation.Voltage = this.Get_Voltage();
+                                ParaSetInformation.Size = this.Get_SizeNO();
+                                ParaSetInformation.Voltage = this.Get_Voltage();
                                 // A new rating resets P1-09 to its default and runs all of its
                                 // dependents.
                                 this.WriteRangePara_Current_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P109, this.ReadRangePara_Default_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P109));
@@ -2424,7 +2424,7 @@ namespace OptiStore
                                     }
                                     else
                                     {
-                                        string value = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "400" : "460";
+                                        string value = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "400" : "460";
                                         this.WriteRangePara_Current_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P107, value);
                                         this.WriteRangePara_Default_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P107, value);
                                         this.WriteRangePara_Max_DV((int)Para_Drive.ParaGroup.Group1, (int)RI_G1.P107, "500");
@@ -2525,9 +2525,9 @@ namespace OptiStore
             // The rating decode must come first. It sets PowerUnit, Voltage and Size, and the
             // P1-09 default, the P2-40 list choice and the P1-07 default below all depend on them.
             SerialCommunication.Get_PowerRating(this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].Decimal, this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].Boundary, this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].InternalValue_CurrentValue, this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].DisplaySymbol, ref ratingInformation, DSPVersion);
-            Para_Drive.ParaSetInformation.PowerUnit = ratingInformation.PowerUnit;
-            Para_Drive.ParaSetInformation.Voltage = ratingInformation.Voltage;
-            Para_Drive.ParaSetInformation.Size = ratingInformation.Size;
+            ParaSetInformation.PowerUnit = ratingInformation.PowerUnit;
+            ParaSetInformation.Voltage = ratingInformation.Voltage;
+            ParaSetInformation.Size = ratingInformation.Size;
 
             if (103 == DSPVersion)
             {   //Modify based on the following rule
@@ -2535,7 +2535,7 @@ namespace OptiStore
             }
 
             //Modify boundaries of the parameters which are related to the selection of power unit.
-            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P109].DefaultValue = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50" : "60";
+            this.RangeParameters[(int)Para_Drive.ParaGroup.Group1][(int)RI_G1.P109].DefaultValue = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? "50" : "60";
 
             // P1-09 and P1-10 are converted ahead of the loop, before Get_S_P_Factor is called
             // below. The loop converts them a second time through its default branch.
@@ -2744,7 +2744,7 @@ namespace OptiStore
                                     // The displayed list follows the decoded power unit, so a kW
                                     // drive shows the kW list and any other unit shows the HP
                                     // list.
-                                    this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].ParameterList = (Para_Drive.ParaSetInformation.PowerUnit == Para_Drive.KW) ? this.PowerRatingList_kW : this.PowerRatingList_HP;
+                                    this.ListParameters[(int)Para_Drive.ParaGroup.Group2][(int)LI_G2.P240].ParameterList = (ParaSetInformation.PowerUnit == Para_Drive.KW) ? this.PowerRatingList_kW : this.PowerRatingList_HP;
 
                                     // This rebuilds the rating text in exactly the format of the
                                     // PowerRatingList entries. A difference in spacing, unit text

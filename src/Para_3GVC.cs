@@ -1324,7 +1324,7 @@ namespace OptiStore
         private void Initialize_NecessaryVariables()
         {
             ParaSetInformation.DriveType = 7;
-            int DescTextArray = DescriptionText_Default;
+            string DescTextArray = DescriptionText_Default;
             Para_Reserved[0] = new int[] { -1 };
             // Parameter numbers in each group that are reserved for this drive; { -1 } means the
             // group has none.

@@ -1075,7 +1075,7 @@ namespace OptiStore
             Number_LP = new int[] { 7, 18, 1, 3 };
             Number_AP = new int[] { 18, 42, 12, 10, 12, 12, 31 };
 
-            ImportLangText temp = new ImportLangText(Para_Drive.DescriptionText_Default, ParaSetInformation.DriveType);
+            ImportLangText temp = new ImportLangText(DescriptionText_Default, ParaSetInformation.DriveType);
             // Seven description groups are loaded: the four parameter groups plus the extra
             // groups.
             for (int i = 0; i < 7; i++)
