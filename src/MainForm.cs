@@ -75,6 +75,45 @@ namespace OptiStore
 			this.selectLocalCOMPortToolStripMenuItem.DropDownItems.Add("Rescan Ports", null, new EventHandler(RescanPorts));
 		}
 
+		// COMn counts as available when a port of that name opens (the open port itself counts too).
+		void RescanPorts(object sender, EventArgs e)
+		{
+			for (int i = 0; i < PortsAvailable.Length; i++)
+			{
+				string name = "COM" + (i + 1).ToString();
+				if (name == ComPortName && SerialComm != null && SerialComm.ComPort.IsOpen)
+				{
+					PortsAvailable[i] = true;
+					continue;
+				}
+				try
+				{
+					using (SerialPort port = new SerialPort(name))
+					{
+						port.Open();
+						PortsAvailable[i] = true;
+					}
+				}
+				catch (Exception)
+				{
+					PortsAvailable[i] = false;
+				}
+			}
+			CreateComMenuItems();
+		}
+
+		void SelectComClicked(object sender, EventArgs e)
+		{
+			string name = ((ToolStripMenuItem)sender).Text;
+			if (SerialComm != null)
+				SerialComm.Close();
+			ComPortName = name;
+			SerialComm = new SerialCommunication_Local(name, this);
+			if (monitor != null)
+				monitor.SetSerialPort(SerialComm);
+			CreateComMenuItems();
+		}
+
 		/// <summary>
 		/// Firmware menu items follow ShowFirmware on every call. The parameter set is rebuilt only
 		/// when the category really changes, so choosing the current type again keeps unsaved
