@@ -334,13 +334,7 @@ namespace OptiStore
 			if (ParaSet.commAddress >= DriveAddress_numericUpDown.Minimum && ParaSet.commAddress <= DriveAddress_numericUpDown.Maximum)
 				DriveAddress_numericUpDown.Value = ParaSet.commAddress;
 			writeProtectToolStripMenuItem.Checked = ParaSet.writeProtect;
-			// E2 drives have no firmware update through this program
-			bool showFirmware = (ParaSet.driveType != DEFAULTTYPE);
-			updateFirmwareToolStripMenuItem.Enabled = showFirmware;
-			updateDriveFirmwareToolStripMenuItem.Enabled = showFirmware;
-			checkForFirmwareUpdatesToolStripMenuItem.Enabled = showFirmware;
-			FillGroupComboBox(GetSelectedGroup());
-			DrawMainParameterListView(GetSelectedGroup());
+			RedrawComboBoxListView(GetSelectedGroup(), 0);
 		}
 
 		/// <summary>
@@ -414,6 +408,13 @@ namespace OptiStore
 		{
 			if (ParaSet.driveType == DEFAULTTYPE && group > 1)
 				group = 1;
+			// A set read from a drive brings its own type and firmware version
+			DrawFirmwareVersionLabel();
+			// E2 drives have no firmware update through this program
+			bool showFirmware = (ParaSet.driveType != DEFAULTTYPE);
+			updateFirmwareToolStripMenuItem.Enabled = showFirmware;
+			updateDriveFirmwareToolStripMenuItem.Enabled = showFirmware;
+			checkForFirmwareUpdatesToolStripMenuItem.Enabled = showFirmware;
 			FillGroupComboBox(group);
 			DrawMainParameterListView(GetSelectedGroup());
 			if (paraIndex >= 1 && paraIndex <= MainParameter_listView.Items.Count)
