@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace OptiStore.Tests
@@ -26,14 +27,14 @@ namespace OptiStore.Tests
             Directory.CreateDirectory(dir);
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
             MainForm.Configurations = new MainForm.UserConfiguration();
+            // Each test starts from no stored choices, and leaves none
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\OptiStore V3", false);
         }
 
         public void Dispose()
         {
-            // The menus store the user's choices; put back what was stored before
             MainForm.Configurations = saved;
-            using (MainForm form = new MainForm())
-                Call(form, "Registry_Write");
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\OptiStore V3", false);
             Directory.Delete(dir, true);
         }
 

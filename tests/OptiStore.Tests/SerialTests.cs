@@ -38,7 +38,7 @@ namespace OptiStore.Tests
         public void Dispose()
         {
             Net.Stop();
-            socat.Kill();
+            try { socat.Kill(); } catch (InvalidOperationException) { }      // socat may end by itself once COM9 closes
             socat.WaitForExit();
             File.Delete(Port);
             File.Delete(Far);
@@ -321,6 +321,42 @@ namespace OptiStore.Tests
                     Assert.False(sc.FirmwareUpdate(9));
                 }
                 finally { Close(form); }
+            }
+        }
+
+        [Fact]
+        public void J19_AutomaticFirmwareUpdate_BacksUpFlashesIOAndDSP_RestoresTheSet()
+        {
+            string src = Path.Combine(UpdateFixture.Root(), "stubs", "firmware");
+            string dir = Path.Combine(Path.GetTempPath(), "optistore_fw_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            foreach (string f in Directory.GetFiles(src, "*", SearchOption.AllDirectories))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(dir + f.Substring(src.Length + 1)));
+                File.Copy(f, dir + f.Substring(src.Length + 1));
+            }
+            using (DriveBus bus = new DriveBus(new[] { 1 }, new int[0], new int[0]))
+            {
+                MainForm form = Start();
+                try
+                {
+                    form.GetType().GetField("firmwareUpdateFileBasePath", All).SetValue(form, dir);
+                    PlusDrive drive = bus.Net.PlusAt(1);
+                    drive.Get(1, 3).Value = 80;                                      // P1-03 = 8.0 s, to be kept
+                    // The selector offers 3GV\V3.10 only (the folder with the S2_400V_1.5kW file): OK; Yes to keep the settings.
+                    string shown = UpdateTests.RunAnswering(() => Call(form, "automaticFirmwareUpdateToolStripMenuItem_Click", form, EventArgs.Empty), DialogResult.Yes, "OK");
+                    Assert.Contains("retain its current settings", shown);
+                    Assert.Contains("Firmware Upgrade complete", shown);
+                    Assert.Equal(0u, drive.IoChecksum);                              // sums of the flashed data bytes
+                    Assert.Equal(0x576u, drive.DspChecksum);
+                    Assert.Equal(PlusDrive.NORMAL, drive.Mode);
+                    Assert.Equal(80, drive.Get(1, 3).Value);                         // defaulted by the flash, then restored
+                    Assert.Equal(1, drive.Commits);
+                }
+                finally
+                {
+                    Close(form);
+                    Directory.Delete(dir, true);
+                }
             }
         }
 

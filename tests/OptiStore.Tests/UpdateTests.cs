@@ -23,15 +23,9 @@ namespace OptiStore.Tests
         public Process Server;
         public readonly MainForm Form;
 
-        public UpdateFixture() : this(null)
+        public UpdateFixture()
         {
-        }
-
-        // The repository root is found from this source file's path (the tests may be built
-        // into an artifacts folder outside the work tree).
-        UpdateFixture(string unused, [CallerFilePath] string sourceFile = "")
-        {
-            RepoRoot = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", ".."));
+            RepoRoot = Root();
             StartServer();
             try
             {
@@ -42,6 +36,13 @@ namespace OptiStore.Tests
                 StopServer();
                 throw;
             }
+        }
+
+        // The repository root is found from this source file's path (the tests may be built
+        // into an artifacts folder outside the work tree).
+        public static string Root([CallerFilePath] string sourceFile = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourceFile), "..", ".."));
         }
 
         public void StartServer()
@@ -117,10 +118,14 @@ namespace OptiStore.Tests
 
         /// <summary>
         /// Runs a menu handler; a timer answers each message box it opens with the given result,
-        /// clicks Save in the save dialog, and collects the texts they showed.
+        /// clicks the button named click in any other modal dialog (Save in the save dialog), and
+        /// collects the texts they showed. A handler still running after 60 s is aborted: the
+        /// test fails instead of hanging.
         /// </summary>
-        static string RunAnswering(Action handler, DialogResult answer)
+        internal static string RunAnswering(Action handler, DialogResult answer, string click = "Save")
         {
+            Thread caller = Thread.CurrentThread;
+            bool timedOut = false;
             StringBuilder shown = new StringBuilder();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
@@ -128,29 +133,36 @@ namespace OptiStore.Tests
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open is MainForm || !open.Visible)
+                    if (open is MainForm || !open.Visible || !open.Modal)
                         continue;
                     for (Type t = open.GetType(); t != null; t = t.BaseType)
                         foreach (FieldInfo fi in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
                             if (fi.FieldType == typeof(string))
                                 shown.Append(fi.GetValue(open)).Append('|');
-                    Button save = Find(open, "Save");
-                    if (open.GetType().Name.Contains("MessageBox") || save == null)
+                    Button button = Find(open, click);
+                    if (open.GetType().Name.Contains("MessageBox") || button == null)
                         open.DialogResult = answer;
                     else
-                        save.PerformClick();
+                        button.PerformClick();
                     break;
                 }
             };
             timer.Start();
+            System.Threading.Timer watchdog = new System.Threading.Timer(delegate { timedOut = true; caller.Abort(); }, null, 60000, Timeout.Infinite);
             try
             {
                 handler();
             }
+            catch (Exception) when (timedOut)
+            {
+                Thread.ResetAbort();
+            }
             finally
             {
+                watchdog.Dispose();
                 timer.Dispose();
             }
+            Assert.False(timedOut, "Handler still running after 60 s. Shown: " + shown);
             return shown.ToString();
         }
 
