@@ -6,7 +6,7 @@ gcc -shared -fPIC -o stubs/ptyshim.so stubs/ptyshim.c -ldl
 dotnet build tests/OptiStore.Tests/OptiStore.Tests.csproj -v q -nologo
 repo=$PWD
 out=tests/OptiStore.Tests/bin/Debug/net48
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e
 (cd "$out" && MONO_IOMAP=all LANG=en_GB.UTF-8 xvfb-run -a env LD_PRELOAD="$repo/stubs/ptyshim.so" mono "$runner" OptiStore.Tests.dll -parallel none) | tee /tmp/optistore-tests.log
 rc=${PIPESTATUS[0]}

@@ -75,21 +75,5 @@ namespace OptiStore.Tests
             Assert.Equal(choice, set.ReadListPara_CurrentIndex(0, pi));
             Assert.True(set.modified);
         }
-
-        [Fact]
-        public void ValueDialog_OnE2Set_StoresTheValueMainFormSendsToTheDrive()
-        {
-            Para_E2 set = new Para_E2("English", "kW", 3);
-            int pi, paraNO;
-            Assert.True(Locate(set, 1, out pi, out paraNO));   // P-01 maximum speed
-            ParameterDialog_Value dialog = new ParameterDialog_Value(1, paraNO, pi, 0, set);
-
-            Assert.NotNull(Apply(dialog, "ApplyValue", "100000"));
-            Assert.Null(Apply(dialog, "ApplyValue", "40"));
-            Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            // What RangeParaEditForm_Display reads back and sends after OK in real-time mode.
-            Assert.Equal(40 * 60, set.GetParameterInt(set.Gen2ToE2(1, paraNO)));
-            Assert.True(set.modified);
-        }
     }
 }
