@@ -17,9 +17,6 @@ namespace OptiStore
         public AboutBox(Provider provider)
         {
             InitializeComponent();
-            // Without regional data the built-in supplier details are shown.
-            if (provider == null)
-                provider = new Provider();
             this.Text = "About " + Provider.APPLICATIONNAME;
             label_Product.Text = Provider.APPLICATIONNAME + "  " + Provider.VERSION;
             label_Supplier.Text = provider.Supplier + "\r\n\r\n" + provider.Address + "\r\n\r\nEmail: " + provider.Email + "\r\nWeb: " + provider.WebSite;

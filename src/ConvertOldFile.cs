@@ -35,7 +35,7 @@ namespace OptiStore
             convert_Sucess = false;
             data_NewfileFormat = null;
 
-            if (dataStream == null || !dataStream.StartsWith(MainForm.PARAFILEHEADER_3GV_Before104))
+            if (!dataStream.StartsWith(MainForm.PARAFILEHEADER_3GV_Before104))
                 return;
 
             int bodyStart = dataStream.IndexOf('#') + 1;

@@ -326,7 +326,6 @@ namespace OptiStore
 			this.Text = ParaSet.fileName + " - OptiStore V3";
 			DrawDriveTypeLabel(ParaSet.driveType, ParaSet.IsSinglePhaseDrive());
 			SetDriveTypeText(ParaSet.Get_PowerRatingText());
-			DrawFirmwareVersionLabel();
 			// Only typing marks the set modified, also when the description box has the focus here
 			bool modified = ParaSet.modified;
 			SetUserDescription(ParaSet.userDescription);
@@ -623,6 +622,7 @@ namespace OptiStore
 		public void ListView_DriveStatus_SpecifiedRow_UpdateDisplay(int row, bool commOk, string[] replies, ref MonitorControlDrive.ControlInformation info)
 		{
 			string[] texts = new string[Listview_DriveStatus_ColumnsNO];
+			// The constructor only stores its arguments (no thread); the instance formats the row
 			if (commOk)
 				texts = new MonitorControlDrive(SerialComm, ParaSet, this, false, new bool[0], true, -1).ListView_DriveStatus_SpecifiedRow_GetDriveStatus(replies, ref info);
 			else

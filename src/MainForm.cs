@@ -105,12 +105,10 @@ namespace OptiStore
 		void SelectComClicked(object sender, EventArgs e)
 		{
 			string name = ((ToolStripMenuItem)sender).Text;
-			if (SerialComm != null)
-				SerialComm.Close();
+			SerialComm.Close();
 			ComPortName = name;
 			SerialComm = new SerialCommunication_Local(name, this);
-			if (monitor != null)
-				monitor.SetSerialPort(SerialComm);
+			monitor.SetSerialPort(SerialComm);
 			CreateComMenuItems();
 		}
 

@@ -1171,7 +1171,7 @@ namespace OptiStore
             }
         } // END GenerateCommand
 
-        private string GetPDACorrectValueFormat(int CurrentValue, int Decimal, int Boundary)
+        internal static string GetPDACorrectValueFormat(int CurrentValue, int Decimal, int Boundary)
         {
             // CurrentValue is a fixed-point number with Decimal implied places. 123 with one
             // decimal becomes 12.3.
@@ -1199,7 +1199,7 @@ namespace OptiStore
         } // END GetPDACorrectValueFormat
 
         // RemoveOneDecimal drops one decimal place from the format
-        private string GetCorrectDecimalStringFormat(float Value, int Decimal, bool RemoveOneDecimal)
+        private static string GetCorrectDecimalStringFormat(float Value, int Decimal, bool RemoveOneDecimal)
         {
             string tmp = "";
             int val;

@@ -46,7 +46,7 @@ namespace OptiStore
             Unknown = -1
         }
 
-        public enum DSPVersion { DSP_101 = 101, DSP_104 = 104, DSP_200 = 200, DSP_220 = 220, DSP_221 = 221, DSP_300 = 300, DSP_301 = 301, DSP_310 = 310 }
+        public enum DSPVersion { DSP_220 = 220, DSP_310 = 310 }
 
         public enum DriveType { S3G_2_21 = 0, E3E_3GV = 9 }
 
@@ -172,7 +172,6 @@ namespace OptiStore
 
         /// <summary>Language of the descriptions, e.g. "English".</summary>
         public string language;
-        private bool fromFile;
         public string fileName;
         public string fileFolder;
         public string userDescription;
@@ -207,7 +206,6 @@ namespace OptiStore
             this.fileFolder = fileFolder;
             this.fileName = fileName;
             this.isFile = true;
-            this.fromFile = true;
             this.ParaFileVersion = fileVersion;
             this.MetaDataFromFile = dataFromFile.Split('#');
             this.powerUnit = MetaDataFromFile[0];
@@ -409,7 +407,7 @@ namespace OptiStore
                 InitialiseG5_6Defaults();
                 for (int g = 0; g < 2; g++)
                     Array.Copy(Group5_6_Parameters_IV_default[g], Group5_6_Parameters_IV[g], Group5_6_Parameters_IV[g].Length);
-                if (fromFile && ParaSetInformation.Group5_6_Valid)
+                if (MetaDataFromFile != null && ParaSetInformation.Group5_6_Valid)
                     Read_ExtraValues();
             }
             else
@@ -423,9 +421,6 @@ namespace OptiStore
         /// <summary>Defaults of the group 5 and 6 values (zero unless a drive family sets others).</summary>
         protected virtual void InitialiseG5_6Defaults()
         {
-            for (int g = 0; g < 2; g++)
-                for (int p = 0; p < Group5_6_Parameters_IV_default[g].Length; p++)
-                    Group5_6_Parameters_IV_default[g][p] = 0;
         }
         #endregion
 
@@ -501,8 +496,6 @@ namespace OptiStore
         public bool Judge_ParameterReserved(int GroupNO, int ParaNO)
         {
             int row = (0 == GroupNO) ? 6 : GroupNO - 1;
-            if (row < 0 || row >= Para_Reserved.Length || Para_Reserved[row] == null)
-                return false;
             return Array.IndexOf(Para_Reserved[row], ParaNO) >= 0;
         }
         #endregion
@@ -735,16 +728,11 @@ namespace OptiStore
 
         /// <summary>
         /// An IV with Decimal implied places as text; one place fewer when |IV| reaches
-        /// 10^Boundary (Boundary 0 = off).
+        /// 10^Boundary (Boundary 0 = off). The monitor formats its values by the same rule.
         /// </summary>
         public string Convert_IV_DV_DriveStatus(int IV, int Decimal, int Boundary)
         {
-            double value = IV / Math.Pow(10, Decimal);
-            int places = Decimal;
-            if (Boundary != 0 && Math.Abs((double)IV) >= Math.Pow(10, Boundary))
-                places--;
-            if (places < 0) places = 0;
-            return value.ToString("F" + places, MainForm.us.NumberFormat);
+            return Monitor.GetPDACorrectValueFormat(IV, Decimal, Boundary);
         }
 
         /// <summary>After a drive read: current, max and min text from the IVs.</summary>
@@ -878,15 +866,9 @@ namespace OptiStore
                 values[0] = Convert.ToInt32(Reply.Substring(4, 2), 16);
                 return values;
             }
-            int[] widths = cmdStructures[CmdIndex];
-            int fields = 0;
-            foreach (int width in widths)
-                if (width > 0) fields++;
-            if (fields > values.Length)
-                values = new int[fields];
             int offset = 4;
             int n = 0;
-            foreach (int width in widths)
+            foreach (int width in cmdStructures[CmdIndex])
             {
                 if (width < 0)
                 {

@@ -41,7 +41,7 @@
  *     serial number (2), serial suffix, DSP version (2), checksum. Versions are V*10000+vv*100+build,
  *     2-byte values high byte first, checksum = ~(sum of the bytes before it). Each file line is sent
  *     as its 3 chunks followed by CR; the bootloader answers ACK (0x06) or NAK (0x15, record checksum
- *     wrong); a NAKed line is sent again up to 3 times. After the end record the drive starts at
+ *     wrong); a line is sent at most 3 times while it is NAKed. After the end record the drive starts at
  *     address 1 with default parameters.
  *   - OPBusConstants.CODE_SET = 5 (the tries of a real-time write). TRIPDES_* = " - <description>".
  */
@@ -135,13 +135,13 @@ namespace OptiStore
             new int[] { },
             new int[] { -2, 4, 4, 4, 2, 2, 2 },
             new int[] { },
-            new int[] { -1, 4, 4 },
+            new int[] { },
             new int[] { 4, 4, 4, 2, 2, 2 },
             new int[] { } };
 
         private static readonly char[] CmdLetters = { 'R', 'S', 'X', 'T', 'A', 'W', 'Y', 'U', 'V', 'Q', 'P' };
         private const int REPLY_TIMEOUT = 150, SYNC_LISTEN = 120, BOOT_TIMEOUT = 300, LINE_TIMEOUT = 1000;
-        public const int GLOBAL_ADDRESS = 71;
+        private const int GLOBAL_ADDRESS = 71;
 
         public CommPort ComPort;
         public string COMPortName;
@@ -155,7 +155,6 @@ namespace OptiStore
             this.mainWindow = mainWindow;
             COMPortName = @"\\.\" + portName;
             ComPort = new CommPort(portName);
-            ComPort.Handshake = Handshake.None;
             try
             {
                 ComPort.Open();
@@ -283,7 +282,7 @@ namespace OptiStore
                 for (int t = 0; t < tries; t++)
                 {
                     ClearInputBuffer();
-                    if (!synMessExist) Write("z0\r");
+                    if (!synMessExist) SendSynMessage();
                     if (!Write(frame, len)) return 1;
                     if (address == GLOBAL_ADDRESS) return 0;
                     string r = ReadFrame("{", REPLY_TIMEOUT);
@@ -390,10 +389,9 @@ namespace OptiStore
             return CommunicateWithDrive_OPBusPlus(address, 2, "", ref reply, 5, synMessExist);
         }
 
-        private bool ReadVersionReply(int address, bool synMessExist, char item, out int value, out string low)
+        private bool ReadVersionReply(int address, bool synMessExist, char item, ref int value, out string low)
         {
             string reply = "";
-            value = 0;
             low = "";
             if (CommunicateWithDrive_OPBusPlus(address, 8, item.ToString(), ref reply, 5, synMessExist) != 0 || reply[4] != item)
                 return false;
@@ -404,25 +402,19 @@ namespace OptiStore
 
         public bool Get_DSPVersion(int address, bool synMessExist, ref int version, out string checksum)
         {
-            int v;
-            bool ok = ReadVersionReply(address, synMessExist, 'D', out v, out checksum);
-            if (ok) version = v;
-            return ok;
+            return ReadVersionReply(address, synMessExist, 'D', ref version, out checksum);
         }
 
         public bool Get_IOVersion(int address, bool synMessExist, ref int version, out string checksum)
         {
-            int v;
-            bool ok = ReadVersionReply(address, synMessExist, 'I', out v, out checksum);
-            if (ok) version = v;
-            return ok;
+            return ReadVersionReply(address, synMessExist, 'I', ref version, out checksum);
         }
 
         public bool Get_Drive_ID(int address, bool synMessExist, ref string id)
         {
-            int high;
+            int high = 0;
             string low;
-            if (!ReadVersionReply(address, synMessExist, 'N', out high, out low)) return false;
+            if (!ReadVersionReply(address, synMessExist, 'N', ref high, out low)) return false;
             id = high.ToString("X4") + low;
             return true;
         }
@@ -457,8 +449,6 @@ namespace OptiStore
         #endregion
 
         #region Firmware upgrade
-        private static readonly string[] DriveTypeNames = { "3GV", "VTC", "3GV-M", "3GV-W", "GP", "3GV-P", "3GV-L", "3GV-C", "3GV-X", "3GV-S" };
-
         /// <summary>
         /// Asks the bootloader of the only drive on the bus for its info; true only when a reply of
         /// replyLength bytes (13 DSP, 9 I/O) with a valid checksum arrives.
@@ -484,7 +474,7 @@ namespace OptiStore
             if ((byte)~sum != r[replyLength - 1]) return false;
             if (replyLength == 13 && r[0] == 'D')
             {
-                info.TargetDriveType = r[1] < DriveTypeNames.Length ? DriveTypeNames[r[1]] : r[1].ToString();
+                info.TargetDriveType = Para_Drive.GetDriveName((Para_Drive.DriveCategory)r[1]);
                 info.TargetDriveSize = r[2];
                 info.TargetDriveVoltage = r[3] * 5;
                 info.TargetDrivePowerValue = r[4] * 256 + r[5];
@@ -498,7 +488,7 @@ namespace OptiStore
             {
                 info.TargetDriveIOSoftwareVersion = r[1] * 256 + r[2];
                 info.TargetDriveDSPSoftwareVersion = r[3] * 256 + r[4];
-                info.TargetDriveType = r[5] < DriveTypeNames.Length ? DriveTypeNames[r[5]] : r[5].ToString();
+                info.TargetDriveType = Para_Drive.GetDriveName((Para_Drive.DriveCategory)r[5]);
                 info.TargetDriveSize = r[6];
                 return true;
             }

@@ -12,6 +12,8 @@ server=$!
 sh "$repo/stubs/start-drives.sh" "$exe" --plus 1,2 --enabled 2 &
 drives=$!
 trap 'pkill -P $drives; kill $server $drives' EXIT
+# The program opens the first port it finds at start: wait until the drive stand-in's COM3 is there
+while [ ! -e "$exe/COM3" ] && kill -0 $drives 2>/dev/null; do sleep 0.1; done
 # The About data needs a culture name, which the C locale lacks
 case "${LANG:-C}" in C|C.*|POSIX) LANG=en_GB.UTF-8 ;; esac
 cd "$exe"

@@ -281,7 +281,7 @@ namespace DriveSim
     public class PlusDrive
     {
         public const int NORMAL = 0, IO_BOOT = 1, DSP_ARMED = 2, OFF = 3, DSP_BOOT = 4;
-        public int Address, Mode, State, Trip, SpeedRef = 3000, Speed, Commits;
+        public int Address, Mode, State, Trip, SpeedRef = 3000, Commits;
         public bool Enabled;
         public int DspVersion = 310, IoVersion = 310, DriveType = 0, Size = 2, Volts = 400, Power = 150, Serial = 0x1234;
         public uint DspChecksum = 0x11110000, IoChecksum = 0x22220000;
@@ -336,12 +336,12 @@ namespace DriveSim
             return v;
         }
 
+        public int Speed { get { return State == 1 ? SpeedRef : 0; } }
         private int ControlMode { get { return Get(1, 12).Value; } }
         private int MaxSpeed { get { return Get(1, 1).Value; } }
 
         public void Tick()
         {
-            Speed = State == 1 ? SpeedRef : 0;
             if (Mode == DSP_ARMED && (DateTime.Now - modeSince).TotalMilliseconds > 1500) { Mode = OFF; modeSince = DateTime.Now; }
             else if (Mode == OFF && (DateTime.Now - modeSince).TotalMilliseconds > 2000) { Mode = DSP_BOOT; flashSum = 0; FlashedLines = 0; }
         }
@@ -355,11 +355,10 @@ namespace DriveSim
                     if (State == 9) return "e09";
                     if (ControlMode == 0) return "e07";
                     if (!Enabled) return "e06";
-                    State = 1; Speed = SpeedRef;
+                    State = 1;
                     return "r";
                 case 'S':
                     if (State == 1) State = 0;
-                    Speed = 0;
                     return "s";
                 case 'X':
                     if (State == 9) { State = 0; Trip = 0; }
@@ -368,7 +367,6 @@ namespace DriveSim
                     if (payload.Length != 4) return "e03";
                     int s = (short)Hex.Parse(payload);
                     SpeedRef = Math.Max(-MaxSpeed, Math.Min(MaxSpeed, s));
-                    if (State == 1) Speed = SpeedRef;
                     return "p";
                 case 'T':
                     return "t" + Hex.H2(State) + Hex.H2(Trip);
@@ -494,7 +492,7 @@ namespace DriveSim
     /// <summary>One drive of the E2 family, drive code 0x1203 (three-phase).</summary>
     public class E2Drive
     {
-        public int Address, State, Trip, SpeedRef = 3000, DriveCode = 0x1203, Firmware = 105, Serial = 0x4321, Closes;
+        public int Address, State, Trip, SpeedRef = 3000, DriveCode = 0x1203, Firmware = 105, Serial = 0x4321;
         public bool Enabled;
         public Para[] Params = new Para[48];
         public int[,] P00 = new int[21, 4];
@@ -564,7 +562,6 @@ namespace DriveSim
                     return char.ToLower(letter) + payload.Substring(0, len - 4);
                 }
                 case 'C':
-                    Closes++;
                     return "c";
                 case 'G':
                     switch (payload)

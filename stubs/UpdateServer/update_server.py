@@ -54,7 +54,7 @@ def list_tree(root):
 
 def resolve(root, name):
     """Path of a file named relative to root ('\\' or '/' separators); refuses anything else."""
-    parts = [p for p in name.replace("\\", "/").split("/")]
+    parts = name.replace("\\", "/").split("/")
     if not name or name.startswith(("/", "\\")) or ":" in name or any(p in ("", ".", "..") for p in parts):
         raise Fault("Invalid file name: " + name)
     path = os.path.join(root, *parts)
