@@ -337,9 +337,10 @@ namespace OptiStore
 		}
 
 		/// <summary>
-		/// Lists groups 1 to 4, 5 and 6 when the set has them, then group 0 (stored as 7). An E2
-		/// set has its parameter list (1) and the read-only P-00 list (2). The entry for Group
-		/// stays selected when there is one, otherwise the first.
+		/// Lists groups 1 to 4, 5 and 6 when the set has them, then group 0 (stored as 7); only
+		/// group 1 while the access code (P1-14) is wrong. An E2 set has its parameter list (1)
+		/// and the read-only P-00 list (2). The entry for Group stays selected when there is one,
+		/// otherwise the first.
 		/// </summary>
 		private void FillGroupComboBox(int Group)
 		{
@@ -354,13 +355,13 @@ namespace OptiStore
 			}
 			else
 			{
-				int lastGroup = ParaSet.ShowGroup5And6() ? 6 : 4;
+				int lastGroup = !ParaSet.Judge_AccessCodeCorrect() ? 1 : ParaSet.ShowGroup5And6() ? 6 : 4;
 				for (int group = 1; group <= lastGroup; group++)
 				{
 					GroupComboNumbers.Add(group);
 					ParaGroup_comboBox.Items.Add("Group " + group.ToString());
 				}
-				if (ParaSet.ShowGroup0())
+				if (lastGroup > 1 && ParaSet.ShowGroup0())
 				{
 					GroupComboNumbers.Add(7);
 					ParaGroup_comboBox.Items.Add("Group 0 (read only)");

@@ -187,16 +187,16 @@ namespace OptiStore
 		/// <param name="FullFileName">incoming file path</param>
 		private void SplitFullFileName(string FullFileName, ref string FileFolder, ref string FileName)
 		{
-			// Find the last backslash - darn that's annoying
-			int lPos = FullFileName.LastIndexOf("\\");
+			// Find the last separator, '\\' or the platform's own
+			int lPos = FullFileName.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
 			// Extract
 			if(lPos > -1)
 			{
-				// FileName is taken by removing the folder and backslash. Any ".wdp" or ".wde"
+				// FileName is taken by removing the folder and separator. Any ".wdp" or ".wde"
 				// text is then removed wherever it appears, not only at the end, so "a.wdp.bak"
 				// becomes "a.bak".
 				FileFolder = FullFileName.Substring(0, lPos);
-				FileName = FullFileName.Replace(FileFolder + "\\", "");
+				FileName = FullFileName.Substring(lPos + 1);
 
 				// V1.06
 				FileName = FileName.Replace(".wdp", "");

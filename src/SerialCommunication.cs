@@ -41,8 +41,9 @@
  *     serial number (2), serial suffix, DSP version (2), checksum. Versions are V*10000+vv*100+build,
  *     2-byte values high byte first, checksum = ~(sum of the bytes before it). Each file line is sent
  *     as its 3 chunks followed by CR; the bootloader answers ACK (0x06) or NAK (0x15, record checksum
- *     wrong); a line is sent at most 3 times while it is NAKed. After the end record the drive starts at
- *     address 1 with default parameters.
+ *     wrong); a line is sent at most 3 times while it is NAKed. After the end record the drive
+ *     restarts: an I/O flash keeps its parameters and address, a DSP flash leaves it at address 1
+ *     with default parameters.
  *   - OPBusConstants.CODE_SET = 5 (the tries of a real-time write). TRIPDES_* = " - <description>".
  */
 using System;

@@ -38,8 +38,9 @@
  *     serial number, serial suffix, DSP version, checksum); versions V*10000+vv*100+build, 2-byte
  *     values high byte first, checksum = ~sum of the bytes before it. Each file line (ending CR) is
  *     checked as an Intel-hex or S-record line and answered ACK (0x06) or NAK (0x15). After the end
- *     record the drive restarts at address 1 with its default parameters, tripped "parameters
- *     defaulted" (code 9), its firmware checksum = sum of the flashed data bytes.
+ *     record the drive restarts, its firmware checksum = sum of the flashed data bytes. After an
+ *     I/O flash it keeps its parameters and address; after a DSP flash it is at address 1 with its
+ *     default parameters, tripped "parameters defaulted" (code 9).
  *   - E2: request "[" + address + letter + payload + checksum + CR, reply "]" + address + letter
  *     + data + checksum + CR (or 'e' + code). S status (state 0 stop/1 run/2 trip, trip, speed
  *     reference, control mode P-12, DC bus, max speed, min speed, power, hours), I information
@@ -236,7 +237,7 @@ namespace DriveSim
                     {
                         bool ok = d.FlashLine(f);
                         Send(new byte[] { (byte)(ok ? 0x06 : 0x15) });
-                        if (ok && d.Mode == PlusDrive.NORMAL) Note("drive flashed, now address 1");
+                        if (ok && d.Mode == PlusDrive.NORMAL) Note("drive flashed, now address " + d.Address);
                     }
                 return;
             }
@@ -471,11 +472,16 @@ namespace DriveSim
             FlashedLines++;
             if (end)
             {
-                if (Mode == IO_BOOT) IoChecksum = flashSum; else DspChecksum = flashSum;
-                Defaults(1);
+                // An I/O flash keeps the parameters and the address; a DSP flash defaults them
+                if (Mode == IO_BOOT) IoChecksum = flashSum;
+                else
+                {
+                    DspChecksum = flashSum;
+                    Defaults(1);
+                    State = 9;
+                    Trip = 9;
+                }
                 Mode = NORMAL;
-                State = 9;
-                Trip = 9;
             }
             return true;
         }

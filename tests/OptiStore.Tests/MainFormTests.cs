@@ -188,10 +188,17 @@ namespace OptiStore.Tests
                 Assert.True((bool)Call(form, "OpenFile_WDP", file));
                 Call(form, "SetSelectedGroup", 1);
                 Call(form, "DrawMainGUI");
-                Assert.EndsWith("set1 - OptiStore V3", form.Text);
+                Assert.Equal("set1 - OptiStore V3", form.Text);
                 Assert.Equal("Pump 7", Get<TextBox>(form, "textBox_userDescription").Text);
                 Assert.Equal(0, Set(form).driveType);
                 Assert.False(Set(form).modified);
+
+                // Save writes back to the file it was opened from, whose path has '/' separators
+                Set(form).userDescription = "Pump 8";
+                Set(form).modified = true;
+                Click(form, "saveToolStripMenuItem");
+                Assert.True((bool)Call(form, "OpenFile_WDP", file));
+                Assert.Equal("Pump 8", Set(form).userDescription);
 
                 string report = Path.Combine(dir, "set1.txt");
                 Call(form, "File_Export", report);
@@ -291,6 +298,24 @@ namespace OptiStore.Tests
                 Assert.Equal("40.0Hz", List(form).Items[0].SubItems[1].Text);
                 Click(form, "writeProtectToolStripMenuItem");
                 Assert.False(Set(form).writeProtect);
+            }
+        }
+
+        [Fact]
+        public void AccessCode_P1_14_ListsOnlyGroup1UntilItMatches()
+        {
+            using (MainForm form = Start())
+            {
+                Click(form, "oDPVToolStripMenuItem");
+                Assert.NotEqual(IntPtr.Zero, List(form).Handle);
+                ComboBox groups = Get<ComboBox>(form, "ParaGroup_comboBox");
+                Assert.Equal("Group 4", groups.Items[3]);
+                int row = 0;
+                while (List(form).Items[row].Text != "14") row++;
+                EditThroughDialog(form, row, "5");
+                Assert.Equal(1, groups.Items.Count);
+                EditThroughDialog(form, row, "101");
+                Assert.Equal("Group 4", groups.Items[3]);
             }
         }
 

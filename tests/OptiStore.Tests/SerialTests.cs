@@ -287,7 +287,7 @@ namespace OptiStore.Tests
         }
 
         [Fact]
-        public void J18_ManualIOFirmwareUpdate_FlashesAndTheDriveRestartsAtAddress1()
+        public void J18_ManualIOFirmwareUpdate_FlashesAndTheDriveKeepsItsSettings()
         {
             // The sample I/O file of stubs/firmware (IO_V3.10(1234ABCD).hex)
             string[] file = { ":40000000" + new string('0', 128) + "C0", ":00000001FF", "I0.00_3.99.99_3.00.00+3.1" };
@@ -301,16 +301,15 @@ namespace OptiStore.Tests
                     Assert.Equal(9, Get<int>(form, "FirmwareUpdateReplyLength"));
                     string reply = "";
                     Assert.Equal(0, sc.WriteSingleParamToODPDrive(1, 6, 1, 1, ref reply, true));   // P6-01 = 1
-                    Assert.Equal(PlusDrive.IO_BOOT, bus.Net.PlusAt(1).Mode);
+                    PlusDrive drive = bus.Net.PlusAt(1);
+                    Assert.Equal(PlusDrive.IO_BOOT, drive.Mode);
+                    drive.Get(1, 3).Value = 80;
 
                     object[] args = { false };
                     Assert.True((bool)Call(form, "UpdateDriveWithPreLoadedFirmware", args));
-                    PlusDrive drive = bus.Net.PlusAt(1);
                     Assert.Equal(PlusDrive.NORMAL, drive.Mode);
                     Assert.Equal(2, drive.FlashedLines);
-                    Assert.Equal(9, drive.Trip);                                     // parameters defaulted
-                    Assert.Equal(0, sc.WriteResetODPDrive(1, true));
-                    Assert.Equal(0, drive.State);
+                    Assert.Equal(80, drive.Get(1, 3).Value);                         // an I/O flash keeps the settings
 
                     // A corrupted record is refused (NAK), so the update fails
                     Assert.Equal(0, sc.WriteSingleParamToODPDrive(1, 6, 1, 1, ref reply, true));
@@ -325,7 +324,7 @@ namespace OptiStore.Tests
         }
 
         [Fact]
-        public void J19_AutomaticFirmwareUpdate_BacksUpFlashesIOAndDSP_RestoresTheSet()
+        public void J19_AutomaticFirmwareUpdate_OfDriveAt3_BacksUpFlashesIOAndDSP_RestoresSetAndAddress()
         {
             string src = Path.Combine(UpdateFixture.Root(), "stubs", "firmware");
             string dir = Path.Combine(Path.GetTempPath(), "optistore_fw_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
@@ -334,13 +333,17 @@ namespace OptiStore.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(dir + f.Substring(src.Length + 1)));
                 File.Copy(f, dir + f.Substring(src.Length + 1));
             }
-            using (DriveBus bus = new DriveBus(new[] { 1 }, new int[0], new int[0]))
+            using (DriveBus bus = new DriveBus(new[] { 3 }, new int[0], new int[0]))
             {
                 MainForm form = Start();
                 try
                 {
                     form.GetType().GetField("firmwareUpdateFileBasePath", All).SetValue(form, dir);
-                    PlusDrive drive = bus.Net.PlusAt(1);
+                    Para_Drive set = new Para_3GV("English", "kW");                  // a 3GV set at drive 3 in the window
+                    set.commAddress = 3;
+                    form.GetType().GetField("ParaSet", All).SetValue(form, set);
+                    Get<NumericUpDown>(form, "DriveAddress_numericUpDown").Value = 3;
+                    PlusDrive drive = bus.Net.PlusAt(3);
                     drive.Get(1, 3).Value = 80;                                      // P1-03 = 8.0 s, to be kept
                     // The selector offers 3GV\V3.10 only (the folder with the S2_400V_1.5kW file): OK; Yes to keep the settings.
                     string shown = UpdateTests.RunAnswering(() => Call(form, "automaticFirmwareUpdateToolStripMenuItem_Click", form, EventArgs.Empty), DialogResult.Yes, "OK");
@@ -349,8 +352,10 @@ namespace OptiStore.Tests
                     Assert.Equal(0u, drive.IoChecksum);                              // sums of the flashed data bytes
                     Assert.Equal(0x576u, drive.DspChecksum);
                     Assert.Equal(PlusDrive.NORMAL, drive.Mode);
-                    Assert.Equal(80, drive.Get(1, 3).Value);                         // defaulted by the flash, then restored
+                    Assert.Equal(80, drive.Get(1, 3).Value);                         // defaulted by the DSP flash, then restored
                     Assert.Equal(1, drive.Commits);
+                    string reply = "";
+                    Assert.Equal(0, Get<SerialCommunication>(form, "SerialComm").CommunicateWithDrive_OPBusPlus(3, 3, "", ref reply, 1, false));
                 }
                 finally
                 {
