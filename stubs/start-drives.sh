@@ -10,7 +10,7 @@ workdir=$(cd "${1:?usage: start-drives.sh WORKDIR [DriveSim options]}" && pwd)
 shift
 [ -f "$stubs/ptyshim.so" ] || gcc -shared -fPIC -o "$stubs/ptyshim.so" "$stubs/ptyshim.c" -ldl
 sim="$stubs/DriveSim/bin/Debug/net48/DriveSim.exe"
-[ -f "$sim" ] || dotnet build "$stubs/DriveSim/DriveSim.csproj" -nologo -v q >/dev/null
+dotnet build "$stubs/DriveSim/DriveSim.csproj" -nologo -v q >/dev/null
 cd "$workdir"
 rm -f COM3 drive-end
 socat pty,link=COM3,raw,echo=0 pty,link=drive-end,raw,echo=0 &
