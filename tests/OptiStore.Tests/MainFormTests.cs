@@ -313,7 +313,7 @@ namespace OptiStore.Tests
                 int row = 0;
                 while (List(form).Items[row].Text != "14") row++;
                 EditThroughDialog(form, row, "5");
-                Assert.Equal(1, groups.Items.Count);
+                Assert.Single(groups.Items);
                 EditThroughDialog(form, row, "101");
                 Assert.Equal("Group 4", groups.Items[3]);
             }
