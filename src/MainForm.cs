@@ -187,7 +187,7 @@ namespace OptiStore
 		/// <param name="FullFileName">incoming file path</param>
 		private void SplitFullFileName(string FullFileName, ref string FileFolder, ref string FileName)
 		{
-			// Find the last separator, '\\' or the platform's own
+			// Find the last separator, '\' or the platform's own
 			int lPos = FullFileName.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
 			// Extract
 			if(lPos > -1)
