@@ -778,6 +778,7 @@ namespace OptiStore
 			catch (Exception e1)
 			{
 				toolStripButton_CancelTransfer.Enabled = false;
+				Comms_in_process = false;
 				CloseParaTransferInterface();
 				SetStatusBarText("Parameter transfer from PC to Drive failed");
 				MessageBox.Show(e1.Message,
