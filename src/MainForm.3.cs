@@ -126,8 +126,10 @@ namespace OptiStore {
                             case 5:
                                 if (dspVersion < 300) {
                                     int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-P drives before firmware version v3.00");
-                                    // This early return skips CloseParaTransferInterface and
-                                    // leaves Comms_in_process set.
+                                    // This early return restores the interface and clears
+                                    // Comms_in_process first.
+                                    this.CloseParaTransferInterface();
+                                    this.Comms_in_process = false;
                                     return false;
                                 }
                                 drive1 = (Para_Drive)new Para_3GVP(this.ParaSet.language, powerRating.PowerUnit);
@@ -135,6 +137,8 @@ namespace OptiStore {
                             case 6:
                                 if (dspVersion < 300) {
                                     int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-L drives before firmware version v3.00");
+                                    this.CloseParaTransferInterface();
+                                    this.Comms_in_process = false;
                                     return false;
                                 }
                                 drive1 = (Para_Drive)new Para_3GVL(this.ParaSet.language, powerRating.PowerUnit);
@@ -142,6 +146,8 @@ namespace OptiStore {
                             case 7:
                                 if (dspVersion < 300) {
                                     int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-C drives before firmware version v3.00");
+                                    this.CloseParaTransferInterface();
+                                    this.Comms_in_process = false;
                                     return false;
                                 }
                                 drive1 = (Para_Drive)new Para_3GVC(this.ParaSet.language, powerRating.PowerUnit);
@@ -153,6 +159,8 @@ namespace OptiStore {
                             case 9:
                                 if (dspVersion < 310) {
                                     int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-S drives before firmware version v3.10");
+                                    this.CloseParaTransferInterface();
+                                    this.Comms_in_process = false;
                                     return false;
                                 }
                                 drive1 = (Para_Drive)new Para_3GV(this.ParaSet.language, powerRating.PowerUnit);
@@ -304,6 +312,7 @@ namespace OptiStore {
             } catch (System.Exception ex) {
                 this.toolStripButton_CancelTransfer.Enabled = false;
                 this.CloseParaTransferInterface();
+                this.Comms_in_process = false;
                 int num2 = (int)System.Windows.Forms.MessageBox.Show(ex.Message, "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return false;
             }
@@ -621,9 +630,9 @@ namespace OptiStore {
         }
 
         private string GetDriveTypeText() {
-            if (this.MotorType_label.Text == "3 phase")
+            if (this.MotorType_label.Text == "3-Phase")
                 return this.DriveType_textBox.Text + " 3 phase output";
-            return this.MotorType_label.Text == "1 phase" ? this.DriveType_textBox.Text + " 1 phase output" : "FIXME";
+            return this.MotorType_label.Text == "1-Phase" ? this.DriveType_textBox.Text + " 1 phase output" : "FIXME";
         }
 
         private void SetDriveTypeText(string value) {
