@@ -917,7 +917,8 @@ namespace OptiStore
                 {
                     RepopulateRealTimeDriveAddresses();
                 }
-                timer_realTime.Start();
+                if (checkBox_RealTimeUpdate.Checked)
+                    timer_realTime.Start();
             }
             else
             {
