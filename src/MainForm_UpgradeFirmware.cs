@@ -613,6 +613,8 @@ namespace OptiStore
                         string tmpStr2;
                         int tmpInt = default(int);
                         int tmpInt2 = 0;
+                        bool prevCancelButtonState = toolStripButton_CancelTransfer.Enabled;
+                        toolStripButton_CancelTransfer.Enabled = true;
                         // The dialog waits until the drive stops answering the I/O version query,
                         // which means it has been powered down. The text shifts between two
                         // indents as a visible heartbeat.
@@ -626,6 +628,13 @@ namespace OptiStore
                             else
                                 dlg.DisplayedText = beforedialog + "\t\tPlease POWER DOWN the drive\r\n";
                             System.Threading.Thread.Sleep(100);
+                            System.Windows.Forms.Application.DoEvents();
+                            if (AbortDownload)
+                            {
+                                toolStripButton_CancelTransfer.Enabled = prevCancelButtonState;
+                                MessageBox.Show("Firmware update cancelled.");
+                                return;
+                            }
                         }
 
                         dlg.DisplayedText = beforedialog + "Drive Power Down... \t\tDone\r\n";
@@ -645,7 +654,15 @@ namespace OptiStore
                             else
                                 dlg.DisplayedText = beforedialog + "\tPlease POWER UP the drive\r\n";
                             System.Threading.Thread.Sleep(100);
+                            System.Windows.Forms.Application.DoEvents();
+                            if (AbortDownload)
+                            {
+                                toolStripButton_CancelTransfer.Enabled = prevCancelButtonState;
+                                MessageBox.Show("Firmware update cancelled.");
+                                return;
+                            }
                         }
+                        toolStripButton_CancelTransfer.Enabled = prevCancelButtonState;
 
                         dlg.DisplayedText = beforedialog + "Drive Power Up... \t\t\tDone\r\n";
                         UpdateProgressMessage(dlg, "Updating DSP firmware...");
