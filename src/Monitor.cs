@@ -998,6 +998,11 @@ namespace OptiStore
                 }
                 else
                 {
+                    // The global address has no list row to mark.
+                    if (CommAddress == 0)
+                    {
+                        return;
+                    }
                     CommLost = true;
                 }
             }	// End of Process for Plus
@@ -1075,8 +1080,8 @@ namespace OptiStore
                     }
                 }
             }
-            // Status 1 leaves the state cell as it was.
-            if (1 != DriveStatus)
+            // Status 1 leaves the state cell as it was, unless communication was lost.
+            if (CommLost || 1 != DriveStatus)
             {
                 ParameterItems[rowToUpdate].SubItems[1].Text = driveState;
             }
