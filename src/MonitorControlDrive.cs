@@ -709,6 +709,7 @@ namespace OptiStore
                         // runs sets it again and causes one more scan on the next cycle.
                         Mark_SearchDrive = false;
                         SearchDrives();
+                        MainWindow.DisplayComponents_SearchDrive_MonitorDrive_Finish(Mark_DriveExist, DrivesPresent, DriveAddressINAccessMode);
                     }
 
                     // The input buffer is flushed between phases so leftover bytes from one phase
