@@ -2091,7 +2091,7 @@ namespace OptiStore
             //Write Group1
             WriteListPara_Current_IV((int)GI_RI.Group1, (int)LI_G1.P105, 1);
             // Both writes go to the same entry, so the second value replaces the first.
-            WriteListPara_Current_IV((int)GI_RI.Group1, (int)LI_G1.P106, 9);
+            WriteListPara_Current_IV((int)GI_RI.Group1, (int)LI_G1.P106, ListParameters[(int)GI_RI.Group1][(int)LI_G1.P106].DefaultIndex);
             WriteListPara_Current_IV((int)GI_RI.Group1, (int)LI_G1.P112, 2);
             WriteListPara_Current_IV((int)GI_RI.Group1, (int)LI_G1.P112, 3);
 
