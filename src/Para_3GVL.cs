@@ -1438,9 +1438,9 @@ namespace OptiStore
                             case (int)RI_G3.P302:
                             case (int)RI_G3.P306:
                                 {
-                                    // P3-02 and P3-06 are shown as whole numbers here even though
-                                    // they are set up with one decimal.
-                                    Db_Para = string.Format(MainForm.us.NumberFormat, "{0:F0}", float.Parse(Db_Para, MainForm.us.NumberFormat));
+                                    // P3-02 and P3-06 are shown with one decimal, as they are set
+                                    // up.
+                                    Db_Para = string.Format(MainForm.us.NumberFormat, "{0:F1}", float.Parse(Db_Para, MainForm.us.NumberFormat));
                                     break;
                                 }
                             case (int)RI_G3.P308:
@@ -1682,14 +1682,12 @@ namespace OptiStore
                                             {
                                                 Convert_rpm_Hz(0, (int)RI_G1.P101, ParaSetInformation.Pfactor);
                                                 Convert_rpm_Hz(0, (int)RI_G1.P102, ParaSetInformation.Pfactor);
-                                                Convert_rpm_Hz(0, (int)RI_G1.P111, ParaSetInformation.Pfactor);
                                                 for (int i = (int)RI_G2.P202; i <= (int)RI_G2.P210; i++)
                                                 {
                                                     Convert_rpm_Hz(1, i, ParaSetInformation.Pfactor);
                                                 }
                                                 WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, Para_Drive.HZ);
                                                 WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, Para_Drive.HZ);
-                                                WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, Para_Drive.HZ);
                                                 for (int i = (int)RI_G2.P202; i <= (int)RI_G2.P210; i++)
                                                 {
                                                     WriteRangePara_ParameterUnit(1, i, Para_Drive.HZ);
@@ -1714,14 +1712,12 @@ namespace OptiStore
                                             {
                                                 Convert_Hz_rpm(0, (int)RI_G1.P101, ParaSetInformation.Pfactor);
                                                 Convert_Hz_rpm(0, (int)RI_G1.P102, ParaSetInformation.Pfactor);
-                                                Convert_Hz_rpm(0, (int)RI_G1.P111, ParaSetInformation.Pfactor);
                                                 for (int i = (int)RI_G2.P202; i <= (int)RI_G2.P210; i++)
                                                 {
                                                     Convert_Hz_rpm(1, i, ParaSetInformation.Pfactor);
                                                 }
                                                 WriteRangePara_ParameterUnit(0, (int)RI_G1.P101, Para_Drive.RPM);
                                                 WriteRangePara_ParameterUnit(0, (int)RI_G1.P102, Para_Drive.RPM);
-                                                WriteRangePara_ParameterUnit(0, (int)RI_G1.P111, Para_Drive.RPM);
                                                 for (int i = (int)RI_G2.P202; i <= (int)RI_G2.P210; i++)
                                                 {
                                                     WriteRangePara_ParameterUnit(1, i, Para_Drive.RPM);
@@ -1736,8 +1732,6 @@ namespace OptiStore
                                                 Convert_Hz_rpm(0, (int)RI_G1.P101, ParaSetInformation.Pfactor);
                                                 Convert_rpm_Hz(0, (int)RI_G1.P102, InitialPfactor);
                                                 Convert_Hz_rpm(0, (int)RI_G1.P102, ParaSetInformation.Pfactor);
-                                                Convert_rpm_Hz(0, (int)RI_G1.P111, InitialPfactor);
-                                                Convert_Hz_rpm(0, (int)RI_G1.P111, ParaSetInformation.Pfactor);
                                                 for (int i = (int)RI_G2.P202; i <= (int)RI_G2.P210; i++)
                                                 {
                                                     Convert_rpm_Hz(1, i, InitialPfactor);
