@@ -1304,7 +1304,7 @@ namespace OptiStore
         /// <summary>
         /// Converts one display value into the drive's integer encoding. One-decimal values are
         /// scaled by 10, P221 and P404 by 1000, and P405 by 100. Values are truncated, not rounded,
-        /// so 0.75 becomes 75.
+        /// except P405, which is rounded, so 0.75 becomes 75.
         /// </summary>
         public override void Convert_RangePara_DV_IV(int GroupIndex, int ParaIndex, int DSPVersion)
         {
@@ -1426,7 +1426,7 @@ namespace OptiStore
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 1000);
                             break;
                         case 2:
-                            RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
+                            RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)Math.Round(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
                             break;
                         case 4:	//P408
                         case 5:	//P409
@@ -2011,7 +2011,7 @@ namespace OptiStore
                 // This refreshes the P101 internal value first. The DSP version argument has no
                 // effect in group 0.
                 Convert_RangePara_DV_IV(0, (int)RI_G1.P101, 300);
-                double P303max = double.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P101));
+                double P303max = double.Parse(ReadRangePara_Current_DV(0, (int)RI_G1.P101), MainForm.us.NumberFormat);
 
                 // When P101 is in Hz it is multiplied by 30 to put it on the same footing as an
                 // rpm value. The rpm value is then used as it stands.
@@ -2027,7 +2027,7 @@ namespace OptiStore
                 P303max = P303max * 0.625 / slip;
 
                 P303max = Math.Floor(P303max * 10) / 10;
-                string tmp = string.Format("{0:F1}", (float)P303max);
+                string tmp = string.Format(MainForm.us.NumberFormat, "{0:F1}", (float)P303max);
                 this.WriteRangePara_Max_DV(2, (int)RI_G3.P303, tmp);
                 // Lowering P303 also runs the P303 cascade, so P304 and P305 get capped as well.
                 if (float.Parse(ReadRangePara_Current_DV(2, (int)RI_G3.P303), MainForm.us.NumberFormat) > P303max)
