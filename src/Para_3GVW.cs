@@ -2126,7 +2126,7 @@ namespace OptiStore
             // Fixed internal values are forced for P105 and P106 on this DSP version, whatever the
             // device sent.
             WriteListPara_Current_IV(0, (int)LI_G1.P105, 1);
-            WriteListPara_Current_IV(0, (int)LI_G1.P106, 9);
+            WriteListPara_Current_IV(0, (int)LI_G1.P106, ListParameters[0][(int)LI_G1.P106].DefaultIndex);
 
             #region Shift P408, P409 to P409, P410
             // DSP 103 stores P408/P409 one slot lower, so each is moved up before display
