@@ -4480,7 +4480,8 @@ namespace OptiStore
 
 			while(true)
             {
-                if(SerialComm.ReadE2Parameter(DriveNum, 0, 20, 0, ref recData) == 1)
+                returnValue = SerialComm.ReadE2Parameter(DriveNum, 0, 20, 0, ref recData);
+                if(returnValue == 1)
                 {
             	    // Compare the drive identifier (P00-20) with the requested drive type
                     int driveCode = -1;
