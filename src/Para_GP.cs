@@ -2319,7 +2319,7 @@ namespace OptiStore
 		private void Modify_IV_VersionCompatible()
 		{
 			WriteListPara_Current_IV((int)PARA_GROUP.LI_G1,(int)LI_G1.P105,1);			
-			WriteListPara_Current_IV((int)PARA_GROUP.LI_G1,(int)LI_G1.P106,9);			
+			WriteListPara_Current_IV((int)PARA_GROUP.LI_G1,(int)LI_G1.P106,ListParameters[(int)PARA_GROUP.LI_G1][(int)LI_G1.P106].DefaultIndex);			
 			WriteListPara_Current_IV((int)PARA_GROUP.LI_G1,(int)LI_G1.P112,2);			
 			WriteListPara_Current_IV((int)PARA_GROUP.LI_G1,(int)LI_G1.P112,3);
 			
