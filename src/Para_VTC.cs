@@ -50,7 +50,7 @@ namespace OptiStore
                                                             "Size 3 10.0HP 460V 3 phase output","Size 3 15.0HP 460V 3 phase output","Size 3 20.0HP 460V 3 phase output","Size 3 10.0HP 600V 3 phase output",
                                                             "Size 3 15.0HP 600V 3 phase output","Size 3 20.0HP 600V 3 phase output","Size 4 10.0HP 230V 3 phase output","Size 4 15.0HP 230V 3 phase output",
                                                             "Size 4 20.0HP 230V 3 phase output","Size 4 25.0HP 230V 3 phase output","Size 4 30.0HP 230V 3 phase output","Size 4 25.0HP 460V 3 phase output",
-                                                            "Size 4 30.0HP 460V 3 phase output","Size 4 40.0HP 460V 3 phase output","Size 4 50.0HP 460V 3 phase output","Size 4 30.0HP 600V 3 phase output",
+                                                            "Size 4 30.0HP 460V 3 phase output","Size 4 40.0HP 460V 3 phase output","Size 4 50.0HP 460V 3 phase output","Size 4 60.0HP 460V 3 phase output","Size 4 30.0HP 600V 3 phase output",
                                                             "Size 4 40.0HP 600V 3 phase output","Size 4 60.0HP 600V 3 phase output","Size 5 40.0HP 230V 3 phase output","Size 5 50.0HP 230V 3 phase output",
                                                             "Size 5 60.0HP 230V 3 phase output","Size 5 75.0HP 460V 3 phase output","Size 5 100.0HP 460V 3 phase output","Size 5 120.0HP 460V 3 phase output",
                                                             "Size 5 75.0HP 525V 3 phase output","Size 5 100.0HP 525V 3 phase output","Size 5 120.0HP 525V 3 phase output","Size 6 160.0HP 460V 3 phase output",
