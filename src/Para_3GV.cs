@@ -2492,7 +2492,7 @@ namespace OptiStore
         {
             //P1-05, P1-06, P1-12
             this.WriteListPara_Current_IV((int)Para_Drive.ParaGroup.Group1, (int)LI_G1.P105, 1);
-            this.WriteListPara_Current_IV((int)Para_Drive.ParaGroup.Group1, (int)LI_G1.P106, 9);
+            this.WriteListPara_Current_IV((int)Para_Drive.ParaGroup.Group1, (int)LI_G1.P106, this.ListParameters[(int)Para_Drive.ParaGroup.Group1][(int)LI_G1.P106].DefaultIndex);
             this.WriteListPara_Current_IV((int)Para_Drive.ParaGroup.Group1, (int)LI_G1.P112, 2);
             this.WriteListPara_Current_IV((int)Para_Drive.ParaGroup.Group1, (int)LI_G1.P112, 3);
 
