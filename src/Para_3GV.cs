@@ -1605,7 +1605,7 @@ namespace OptiStore
                             // P4-05 has two decimals, so "0.85" becomes 85. This is the scale the
                             // old-file conversion in the constructor assumes when it rebuilds "0."
                             // plus a two-digit number.
-                            this.RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
+                            this.RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)Math.Round(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
                             break;
 
                         case (int)RI_G4.P408:

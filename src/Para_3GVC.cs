@@ -1475,7 +1475,7 @@ namespace OptiStore
                                 RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(Double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 1000);
                                 break;
                             case (int)RI_G4.P405:
-                                RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(Double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
+                                RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)Math.Round(Double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
                                 break;
                             case (int)RI_G4.P408:
                             case (int)RI_G4.P409:

@@ -1219,7 +1219,7 @@ namespace OptiStore
                                 }
                             case (int)RI_G4.P405:
                                 {
-                                    RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
+                                    RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)Math.Round(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
                                     break;
                                 }
                             case (int)RI_G4.P408:

@@ -1693,7 +1693,7 @@ namespace OptiStore
                             break;
                         case (int)RI_G4.P405:
                             RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue
-                                = (int)((double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat)) * 100);
+                                = (int)Math.Round((double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat)) * 100);
                             break;
                         case (int)RI_G4.P408: case (int)RI_G4.P409:
                             // Firmware 103 puts the values one slot lower. P408 is sent the value

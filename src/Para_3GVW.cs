@@ -1391,7 +1391,7 @@ namespace OptiStore
                         //P405 DATA*0.01
                         case (int)RI_G4.P405:
                             // Two decimals are kept: power factor 0.85 becomes 85.
-                            RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
+                            RangeParameters[GroupIndex][ParaIndex].InternalValue_CurrentValue = (int)Math.Round(double.Parse(RangeParameters[GroupIndex][ParaIndex].CurrentValue, MainForm.us.NumberFormat) * 100);
                             break;
 
                         //P408,P409 DATA*0.1
