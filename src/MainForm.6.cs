@@ -368,6 +368,8 @@ namespace OptiStore
                 }
 
                 UpdateProgressMessage(status, "Please POWER DOWN the drive\r\n");
+                AbortDownload = false;
+                toolStripButton_CancelTransfer.Enabled = true;
 
                 i_sourceDrive = 0;
                 int phase = 0;
@@ -386,6 +388,12 @@ namespace OptiStore
                     else
                         status.DisplayedText = currentText + "\t\tPlease POWER DOWN the drive\r\n";
                     System.Threading.Thread.Sleep(100);
+                    Application.DoEvents();
+                    if (AbortDownload)
+                    {
+                        MessageBox.Show("Firmware update cancelled.");
+                        return;
+                    }
                 }
                 status.DisplayedText = currentText + "Drive Power Down... \t\tDone\r\n";
                 currentText = status.DisplayedText;
@@ -405,7 +413,14 @@ namespace OptiStore
                     else
                         status.DisplayedText = currentText + "\tPlease POWER UP the drive\r\n";
                     System.Threading.Thread.Sleep(100);
+                    Application.DoEvents();
+                    if (AbortDownload)
+                    {
+                        MessageBox.Show("Firmware update cancelled.");
+                        return;
+                    }
                 }
+                toolStripButton_CancelTransfer.Enabled = false;
                 status.DisplayedText = currentText + "Drive Power Up... \t\t\tDone\r\n";
 
                 UpdateProgressMessage(status, "Updating DSP firmware...");
@@ -461,6 +476,7 @@ namespace OptiStore
             }
             finally
             {
+                toolStripButton_CancelTransfer.Enabled = false;
                 CloseParaTransferInterface();
                 status.Hide();
                 status.CloseForm();
