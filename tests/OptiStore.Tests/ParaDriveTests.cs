@@ -208,6 +208,51 @@ namespace OptiStore.Tests
             Assert.Equal("50.0", set.ReadRangePara_Current_DV(0, 0));
         }
 
+        private static int Range(Para_Drive set, int group, int paraNO)
+        {
+            int i = 0;
+            while (set.ReadRangePara_ParaNO(group, i) != paraNO) i++;
+            return i;
+        }
+
+        // J9/J14/J15: values keep their decimals on the way to the drive; in 3GV-L P1-11 is a power
+        // factor that P1-10 leaves alone; an HP rating takes its own current; a set read from a
+        // 1.03 drive shows its P1-06
+        [Fact]
+        public void ValuesKeepTheirMeaningBetweenTheSetAndTheDrive()
+        {
+            foreach (Para_Drive set in new Para_Drive[] { f.NewSet(0), f.NewSet(3), f.NewSet(5), f.NewSet(6), f.NewSet(7), new Para_3GVM("English", "kW") })
+            {
+                int p405 = Range(set, 3, 5);
+                set.WriteRangePara_Current_DV(3, p405, "0.57");
+                set.Convert_RangePara_DV_IV(3, p405, 310);
+                Assert.Equal(57, set.ReadRangePara_Current_IV(3, p405));
+            }
+
+            Para_Drive l = f.NewSet(6);
+            l.WriteRangePara_Current_DV(2, Range(l, 2, 6), "0.2");
+            l.ModifyParaSet(2, Range(l, 2, 6), true);
+            Assert.Equal("0.2", l.ReadRangePara_Current_DV(2, Range(l, 2, 6)));
+            l.WriteRangePara_Current_DV(0, Range(l, 0, 10), "1450");
+            l.ModifyParaSet(0, Range(l, 0, 10), true);
+            Assert.Equal(Para_Drive.RPM, l.ReadRangePara_Unit(0, 0));
+            Assert.Equal("0.75", l.ReadRangePara_Current_DV(0, Range(l, 0, 11)));
+
+            Para_Drive vtc = new Para_VTC("English", "HP");
+            int p240 = 0;
+            while (vtc.ReadListPara_ParaNO(1, p240) != 40) p240++;
+            vtc.WriteListPara_CurrentIndex(1, p240, 30);
+            vtc.ModifyParaSet(1, p240, false);
+            Assert.Equal("Size 4 60.0HP 460V 3 phase output", vtc.Get_PowerRatingText());
+            Assert.Equal("460", vtc.ReadRangePara_Current_DV(0, Range(vtc, 0, 7)));
+
+            foreach (Para_Drive set in new Para_Drive[] { f.NewSet(0), f.NewSet(3), f.NewSet(4), f.NewSet(7) })
+            {
+                set.WriteParaSet_ConvertInternalValue(103);
+                Assert.Equal("0: Disabled", set.ReadListPara_CurrentSelection(0, 1));
+            }
+        }
+
         // J5: a 3GV-M file opens as a 3GV set; a 2.00 file gets its P2-31/P2-34 decimals and an
         // out-of-range P2-35 index falls back to the default
         [Fact]
