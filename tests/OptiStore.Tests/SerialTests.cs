@@ -243,6 +243,13 @@ namespace OptiStore.Tests
                     Assert.Equal(125, bus.Net.PlusAt(2).Get(1, 3).Value);
                     Assert.Equal(1, bus.Net.PlusAt(2).Commits);
                     Assert.Equal(50, bus.Net.PlusAt(1).Get(1, 3).Value);         // drive 1 untouched
+
+                    // A 3GV-P drive with firmware before 3.00 is refused, and the window is usable again
+                    bus.Net.PlusAt(1).Get(2, 40).Sym = 5 * 16;
+                    bus.Net.PlusAt(1).DspVersion = bus.Net.PlusAt(1).IoVersion = 250;
+                    string shown = UpdateTests.RunAnswering(() => Assert.False((bool)Call(form, "ReadParamsFromDrive", true, 1)), DialogResult.OK, "OK");
+                    Assert.Contains("does not support 3GV-P drives", shown);
+                    Assert.True(Get<MenuStrip>(form, "menuStrip_main").Enabled);
                 }
                 finally { Close(form); }
             }
@@ -281,6 +288,14 @@ namespace OptiStore.Tests
                     Call(monitor, "StopDrive", 2);
                     Call(monitor, "ProcessDriveState");
                     Assert.Equal(0, bus.Net.PlusAt(2).State);
+
+                    // A running drive that stops answering shows Comms Lost
+                    Call(monitor, "StartDrive", 2);
+                    Call(monitor, "ProcessDriveState");
+                    Call(monitor, "ProcessDriveState");                                    // its status now reads running
+                    bus.Net.Stop();
+                    Call(monitor, "ProcessDriveState");
+                    Assert.Equal("Comms Lost", Array.Find(Get<ListViewItem[]>(monitor, "ParameterItems"), row => row.Text == "2").SubItems[1].Text);
                 }
                 finally { Close(form); }
             }
@@ -377,6 +392,23 @@ namespace OptiStore.Tests
                     Para_3GV set = new Para_3GV("English", "kW");
                     form.AbortDownload = true;
                     Assert.False((bool)Call(form, "DownloadFromDriveToPDA", sc, set, 1, true, 310, form));
+
+                    // Cancel ends a manual DSP update that waits for the drive to be powered down
+                    Get<OpenFileDialog>(form, "openUpdateFileDlg").FileName = Path.Combine(UpdateFixture.Root(), "stubs", "firmware", "3GV", "V3.10", "S2_400V_1.5kW_V3.10(0000ABCD).elf_upg.s");
+                    System.Windows.Forms.Timer cancel = new System.Windows.Forms.Timer { Interval = 100 };
+                    try
+                    {
+                        cancel.Tick += delegate { if (bus.Net.PlusAt(1).Mode == PlusDrive.DSP_ARMED) Get<ToolStripButton>(form, "toolStripButton_CancelTransfer").PerformClick(); };
+                        cancel.Start();
+                        string shown = UpdateTests.RunAnswering(() => Call(form, "updateFirmwareToolStripMenuItem_Click", form, EventArgs.Empty), DialogResult.OK, "Open");
+                        Assert.Contains("Firmware update cancelled.", shown);
+                    }
+                    finally
+                    {
+                        cancel.Dispose();
+                        // Mono's next file dialog would open in this folder; the update tests save to the current one
+                        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("RemoveClassValue", All).Invoke(null, new object[] { "FileDialog", "LastFolder" });
+                    }
                 }
                 finally { Close(form); }
             }
