@@ -26,7 +26,7 @@ namespace GZipLib
 
 namespace OptiStore.ExceptionManager
 {
-    // MainForm.6.cs imports this namespace; nothing from it is used.
+    // MainForm_AutomaticFirmwareUpdate.cs imports this namespace; nothing from it is used.
     internal static class ExceptionManagerNamespace
     {
     }
