@@ -815,13 +815,13 @@ namespace OptiStore
                 timer_realTime.Stop();
 
                 byte[] retval = null;
-                if ((object)ParaSet is Para_E2)
+                if (ParaSet is Para_E2)
                 {
                     bool UpdatestSuccess = true;
 
-                    paraIndex = ((Para_E2)(object)ParaSet).Gen2ToE2(groupNO, paraNO);
+                    paraIndex = ((Para_E2)ParaSet).Gen2ToE2(groupNO, paraNO);
 
-                    int buffer = ((Para_E2)(object)ParaSet).GetParameterInt(paraIndex);
+                    int buffer = ((Para_E2)ParaSet).GetParameterInt(paraIndex);
 
                     SerialComm.WriteE2Parameter(int.Parse((string)comboBox_realTimeDriveList.SelectedItem), paraIndex, 0, 0, buffer, ref retval);
 

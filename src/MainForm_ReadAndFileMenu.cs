@@ -4,48 +4,47 @@ namespace OptiStore {
         private bool ReadParamsFromDrive(bool automatic, int driveAddress) {
             this.AbortDownload = false;
             try {
-                int num1 = driveAddress;
                 bool SynMessExist = true;
-                if (!automatic && System.Windows.Forms.DialogResult.No == System.Windows.Forms.MessageBox.Show("Transfer parameters from drive " + (object)num1 + "?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1))
+                if (!automatic && System.Windows.Forms.DialogResult.No == System.Windows.Forms.MessageBox.Show("Transfer parameters from drive " + driveAddress + "?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1))
                     return false;
-                bool flag1 = true;
-                string errorString = (string)null;
-                Para_Drive drive1 = (Para_Drive)null;
-                Para_E2 paraE2 = (Para_E2)null;
+                bool success = true;
+                string errorString = null;
+                Para_Drive readSet = null;
+                Para_E2 paraE2 = null;
                 int dspVersion = 0;
                 this.DisplayParaTransferInterface();
                 if (!automatic)
                     this.PromptUserSave();
                 this.Refresh();
                 Para_Drive.PowerRating powerRating = new Para_Drive.PowerRating();
-                int num2;
+                int detectedType;
                 if (this.SerialComm.SynMess_Listen())
-                    num2 = 0;
+                    detectedType = 0;
                 else if (this.SerialComm.SynMessE2_Listen())
-                    num2 = 888;
+                    detectedType = 888;
                 else
-                    num2 = this.ParaSet.driveType;
+                    detectedType = this.ParaSet.driveType;
                 // The E2 path reads the whole set through Para_E2 and returns early. It never runs
                 // the DSP and I/O version checks, the power rating lookup or the conversions
                 // below.
-                if (num2 == 888) {
+                if (detectedType == 888) {
                     this.Comms_in_process = true;
                     this.toolStripProgressBar1.Maximum = 137;
                     paraE2 = new Para_E2(this.ParaSet.language, "kW", 3);
                     try {
                         this.toolStripButton_CancelTransfer.Enabled = true;
-                        flag1 = paraE2.ReadDataFromDrive(this, this.SerialComm, num1);
+                        success = paraE2.ReadDataFromDrive(this, this.SerialComm, driveAddress);
                         this.toolStripButton_CancelTransfer.Enabled = false;
                     } catch (System.Exception ex) {
                         this.toolStripButton_CancelTransfer.Enabled = false;
-                        flag1 = false;
+                        success = false;
                         System.Windows.Forms.MessageBox.Show(ex.Message + "\r\nin Download to PC");
                     }
-                    if (flag1) {
+                    if (success) {
                         this.DriveFirmwareVersion = paraE2.FirmwareVersion;
                         try {
                             paraE2.commAddress = (int)this.DriveAddress_numericUpDown.Value;
-                            this.ParaSet = (Para_Drive)paraE2;
+                            this.ParaSet = paraE2;
                             MainForm.Configurations.DriveThreePhases = !this.ParaSet.IsSinglePhaseDrive();
                             this.SetDriveTypeText(this.ParaSet.Get_PowerRatingText());
                             this.DrawDriveTypeLabel(this.ParaSet.driveType, this.ParaSet.IsSinglePhaseDrive());
@@ -55,10 +54,10 @@ namespace OptiStore {
                         }
                     } else if (this.AbortDownload) {
                         this.SetStatusBarText("Parameter transfer from Drive to PC cancelled by user.");
-                        int num3 = (int)System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC cancelled.\n", "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                        System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC cancelled.\n", "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                     } else {
                         this.SetStatusBarText("Parameter transfer from Drive to PC failed.");
-                        int num3 = (int)System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC failed.\n" + errorString, "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                        System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC failed.\n" + errorString, "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                     }
                     // The set is flagged as modified even when the transfer failed or was
                     // cancelled.
@@ -67,213 +66,206 @@ namespace OptiStore {
                     this.Comms_in_process = false;
                     this.RedrawComboBoxListView(1, 1);
                     this.toolStripButton_CancelTransfer.Enabled = false;
-                    return flag1;
+                    return success;
                 }
                 SynMessExist = this.Judge_SynMessage();
                 this.Comms_in_process = true;
                 string nullBytePos;
-                if (this.SerialComm.Get_DSPVersion(num1, SynMessExist, ref dspVersion, out nullBytePos)) {
+                if (this.SerialComm.Get_DSPVersion(driveAddress, SynMessExist, ref dspVersion, out nullBytePos)) {
                     // Firmware 1.02 and below is rejected. The version is an integer in
                     // hundredths, so 102 is displayed as 1.02.
                     if (dspVersion <= 102) {
-                        flag1 = false;
+                        success = false;
                         errorString = "Target drive motor control software version is " + System.Convert.ToString((float)dspVersion / 100f) + "\nOptiStore V3 V3.10 rev1d only support 1.03 and higher version.";
                     }
                 } else {
-                    flag1 = false;
-                    errorString = "Drive " + (object)num1 + " not found.";
+                    success = false;
+                    errorString = "Drive " + driveAddress + " not found.";
                 }
-                int num5;
-                int[] numArray1;
-                bool flag2;
-                bool flag3;
-                double num6;
-                if (flag1) {
+                int oldIndex4;
+                bool currentAbove500;
+                bool maxAbove500;
+                double value;
+                if (success) {
                     this.DriveFirmwareVersion = dspVersion;
                     int ioVersion = 0;
                     string nullBytePosMessage;
-                    if (this.SerialComm.Get_IOVersion(num1, SynMessExist, ref ioVersion, out nullBytePosMessage)) {
+                    if (this.SerialComm.Get_IOVersion(driveAddress, SynMessExist, ref ioVersion, out nullBytePosMessage)) {
                         // A mismatch between the I/O and DSP versions only produces a warning, and
                         // the transfer continues. The number format is fixed so that the decimal
                         // point does not depend on the user's culture.
                         if (ioVersion != dspVersion) {
                             string str1 = "Drive I/O and motor control software revisions not equal :\r\n\r\n";
-                            string str2 = string.Format((System.IFormatProvider)MainForm.us.NumberFormat, "I/O software \t: V{0:F2}\r\n", (object)((double)ioVersion / 100.0));
-                            string formatString1 = string.Format((System.IFormatProvider)MainForm.us.NumberFormat, "Motor control \t: V{0:F2}\r\n\r\n", (object)((double)dspVersion / 100.0));
+                            string str2 = string.Format(MainForm.us.NumberFormat, "I/O software \t: V{0:F2}\r\n", ioVersion / 100.0);
+                            string formatString1 = string.Format(MainForm.us.NumberFormat, "Motor control \t: V{0:F2}\r\n\r\n", dspVersion / 100.0);
                             System.Windows.Forms.MessageBox.Show(str1 + str2 + formatString1 + "Upgrade to same version!!", "Firmware mismatch", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                         }
                     } else {
-                        flag1 = false;
-                        errorString = "Drive " + (object)num1 + " not found.";
+                        success = false;
+                        errorString = "Drive " + driveAddress + " not found.";
                     }
                 }
-                if (flag1) {
-                    if (this.SerialComm.Get_PowerRating_ParaTransfer(num1, SynMessExist, ref powerRating, dspVersion)) {
+                if (success) {
+                    if (this.SerialComm.Get_PowerRating_ParaTransfer(driveAddress, SynMessExist, ref powerRating, dspVersion)) {
                         // Types 0 and 2 share the 3GV set. Types 8 and 9 also reuse the 3GV set,
                         // with driveType overwritten afterwards. Types 5, 6 and 7 need firmware
                         // 3.00 or later, and type 9 needs 3.10 or later.
                         switch (powerRating.DriveType) {
                             case 0:
                             case 2:
-                                drive1 = (Para_Drive)new Para_3GV(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet = new Para_3GV(this.ParaSet.language, powerRating.PowerUnit);
                                 break;
                             case 1:
-                                drive1 = (Para_Drive)new Para_VTC(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet = new Para_VTC(this.ParaSet.language, powerRating.PowerUnit);
                                 break;
                             case 3:
-                                drive1 = (Para_Drive)new Para_3GVW(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet = new Para_3GVW(this.ParaSet.language, powerRating.PowerUnit);
                                 break;
                             case 5:
                                 if (dspVersion < 300) {
-                                    int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-P drives before firmware version v3.00");
+                                    System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-P drives before firmware version v3.00");
                                     // This early return restores the interface and clears
                                     // Comms_in_process first.
                                     this.CloseParaTransferInterface();
                                     this.Comms_in_process = false;
                                     return false;
                                 }
-                                drive1 = (Para_Drive)new Para_3GVP(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet = new Para_3GVP(this.ParaSet.language, powerRating.PowerUnit);
                                 break;
                             case 6:
                                 if (dspVersion < 300) {
-                                    int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-L drives before firmware version v3.00");
+                                    System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-L drives before firmware version v3.00");
                                     this.CloseParaTransferInterface();
                                     this.Comms_in_process = false;
                                     return false;
                                 }
-                                drive1 = (Para_Drive)new Para_3GVL(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet = new Para_3GVL(this.ParaSet.language, powerRating.PowerUnit);
                                 break;
                             case 7:
                                 if (dspVersion < 300) {
-                                    int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-C drives before firmware version v3.00");
+                                    System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-C drives before firmware version v3.00");
                                     this.CloseParaTransferInterface();
                                     this.Comms_in_process = false;
                                     return false;
                                 }
-                                drive1 = (Para_Drive)new Para_3GVC(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet = new Para_3GVC(this.ParaSet.language, powerRating.PowerUnit);
                                 break;
                             case 8:
-                                drive1 = (Para_Drive)new Para_3GV(this.ParaSet.language, powerRating.PowerUnit);
-                                drive1.driveType = 8;
+                                readSet = new Para_3GV(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet.driveType = 8;
                                 break;
                             case 9:
                                 if (dspVersion < 310) {
-                                    int num3 = (int)System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-S drives before firmware version v3.10");
+                                    System.Windows.Forms.MessageBox.Show("OptiStore V3 does not support 3GV-S drives before firmware version v3.10");
                                     this.CloseParaTransferInterface();
                                     this.Comms_in_process = false;
                                     return false;
                                 }
-                                drive1 = (Para_Drive)new Para_3GV(this.ParaSet.language, powerRating.PowerUnit);
-                                drive1.driveType = 9;
+                                readSet = new Para_3GV(this.ParaSet.language, powerRating.PowerUnit);
+                                readSet.driveType = 9;
                                 break;
                             default:
-                                // An unrecognised type leaves drive1 null while flag1 stays true.
-                                // The next step then dereferences drive1, and the outer catch
+                                // An unrecognised type leaves readSet null while success stays true.
+                                // The next step then dereferences readSet, and the outer catch
                                 // reports the resulting exception.
-                                int num3_1 = (int)System.Windows.Forms.MessageBox.Show("Undefined drive type in Main_toolBar_ButtonClick()");
+                                System.Windows.Forms.MessageBox.Show("Undefined drive type in Main_toolBar_ButtonClick()");
                                 break;
                         }
                         this.CloneDriveType = powerRating.DriveType;
                     } else {
-                        flag1 = false;
+                        success = false;
                         errorString = "Drive type unknown.";
                     }
                 }
-                if (flag1) {
-                    if (!this.SerialComm.Get_Drive_ID(num1, SynMessExist, ref MainForm.Drive_ID_Info)) {
-                        flag1 = false;
+                if (success) {
+                    if (!this.SerialComm.Get_Drive_ID(driveAddress, SynMessExist, ref MainForm.Drive_ID_Info)) {
+                        success = false;
                         errorString = "Drive version number unknown";
                     } else {
-                        this.InitializeProgressbar_Download(drive1.paraTotalNumbers_Group1_4, drive1.paraTotalNumbers_Group5_6, drive1.paraTotalNumbers_Group0, dspVersion);
-                        flag1 = this.DownloadFromDriveToPDA(this.SerialComm, drive1, num1, SynMessExist, dspVersion, this);
+                        this.InitializeProgressbar_Download(readSet.paraTotalNumbers_Group1_4, readSet.paraTotalNumbers_Group5_6, readSet.paraTotalNumbers_Group0, dspVersion);
+                        success = this.DownloadFromDriveToPDA(this.SerialComm, readSet, driveAddress, SynMessExist, dspVersion, this);
                         // Older firmware keeps some group-5 values in a different layout, so they
                         // are rearranged in the set after the download. Drive type 1 is never
                         // rearranged. From 2.00 up to but not including 2.20, the rearrangement is
                         // undone by UploadFromPDAToDrive before writing back.
                         if (dspVersion < 220 && powerRating.DriveType != 1)
                             if (dspVersion < 200) {
-                                int[] numArray3 = new int[6];
-                                numArray3[0] = 85;
-                                numArray3[1] = 99;
-                                numArray3[2] = 50;
-                                numArray3[3] = 2;
-                                numArray3[4] = 3;
-                                int[] numArray4 = numArray3;
-                                drive1.WriteRangPara_IV(numArray4, 3, 2);
+                                int[] rangeValues = new int[6];
+                                rangeValues[0] = 85;
+                                rangeValues[1] = 99;
+                                rangeValues[2] = 50;
+                                rangeValues[3] = 2;
+                                rangeValues[4] = 3;
+                                readSet.WriteRangPara_IV(rangeValues, 3, 2);
                             } else {
                                 // The order of these steps matters. Extra index 4 is read into
-                                // num5 before it is overwritten with index 5, and index 5 then
+                                // oldIndex4 before it is overwritten with index 5, and index 5 then
                                 // takes the range parameter (3,2). Reordering them would lose the
-                                // old index 4 value, which is needed for numArray3[0].
-                                int num3_1 = drive1.ReadExtraPara_IV(0, 2);
-                                int num3_2 = num3_1 * 10;
-                                drive1.WriteExtraPara_IV(num3_2, 0, 2);
-                                num5 = drive1.ReadExtraPara_IV(0, 4);
-                                int num3_3 = drive1.ReadExtraPara_IV(0, 5);
-                                drive1.WriteExtraPara_IV(num3_3, 0, 4);
-                                int num3_4 = drive1.ReadRangePara_Current_IV(3, 2);
-                                drive1.WriteExtraPara_IV(num3_4, 0, 5);
-                                int[] numArray3 = new int[6];
-                                numArray3[0] = num5;
-                                numArray3[1] = 99;
-                                numArray3[2] = 50;
-                                numArray3[3] = 2;
-                                numArray3[4] = 3;
-                                numArray1 = numArray3;
-                                drive1.WriteRangPara_IV(numArray1, 3, 2);
+                                // old index 4 value, which is needed for rangeValues[0].
+                                readSet.WriteExtraPara_IV(readSet.ReadExtraPara_IV(0, 2) * 10, 0, 2);
+                                oldIndex4 = readSet.ReadExtraPara_IV(0, 4);
+                                readSet.WriteExtraPara_IV(readSet.ReadExtraPara_IV(0, 5), 0, 4);
+                                readSet.WriteExtraPara_IV(readSet.ReadRangePara_Current_IV(3, 2), 0, 5);
+                                int[] rangeValues = new int[6];
+                                rangeValues[0] = oldIndex4;
+                                rangeValues[1] = 99;
+                                rangeValues[2] = 50;
+                                rangeValues[3] = 2;
+                                rangeValues[4] = 3;
+                                readSet.WriteRangPara_IV(rangeValues, 3, 2);
                             }
                     }
                 }
                 // Type 6 sets read from firmware exactly 3.00 are converted to the 3.01 layout.
                 // This runs whether or not the download succeeded.
                 if (powerRating.DriveType == 6 && dspVersion == 300)
-                    ((Para_3GVL)drive1).Convert300To301();
-                if (flag1) {
+                    ((Para_3GVL)readSet).Convert300To301();
+                if (success) {
                     this.SetStatusBarText("Parameter transfer from Drive to PC successful");
                     // Internal values are converted before the set is compared against 500 and
                     // before it replaces ParaSet, because the comparisons read display values.
-                    drive1.WriteParaSet_ConvertInternalValue(dspVersion);
-                    drive1.commAddress = (int)this.DriveAddress_numericUpDown.Value;
+                    readSet.WriteParaSet_ConvertInternalValue(dspVersion);
+                    readSet.commAddress = (int)this.DriveAddress_numericUpDown.Value;
                     // The checks below look at whether a current or maximum value read back from
                     // the set exceeds 500. Group 0 and the group returned by Get_ParaIndex for
                     // parameter 9 are both checked, and either one sets the flag. The result
                     // decides whether type 0 is re-typed as 9 and which firmware version the form
                     // records. Types 888 and 9 skip the check.
-                    if (drive1.driveType != 888 && 9 != drive1.driveType) {
-                        flag2 = false;
-                        flag3 = false;
+                    if (readSet.driveType != 888 && 9 != readSet.driveType) {
+                        currentAbove500 = false;
+                        maxAbove500 = false;
                         int ParaNO = 1;
                         int GroupNO = 0;
-                        drive1.Get_ParaIndex(ref ParaNO, 9, ref GroupNO);
-                        if (double.TryParse(drive1.ReadRangePara_Current_DV(0, GroupNO), out num6) && num6 > 500.0)
-                            flag2 = true;
-                        if (double.TryParse(drive1.ReadRangePara_Current_DV(0, 0), out num6) && num6 > 500.0)
-                            flag2 = true;
-                        if (double.TryParse(drive1.ReadRangePara_Max_DV(0, GroupNO), out num6) && num6 > 500.0)
-                            flag3 = true;
-                        if (double.TryParse(drive1.ReadRangePara_Max_DV(0, 0), out num6) && num6 > 500.0)
-                            flag3 = true;
-                        if (flag3) {
+                        readSet.Get_ParaIndex(ref ParaNO, 9, ref GroupNO);
+                        if (double.TryParse(readSet.ReadRangePara_Current_DV(0, GroupNO), out value) && value > 500.0)
+                            currentAbove500 = true;
+                        if (double.TryParse(readSet.ReadRangePara_Current_DV(0, 0), out value) && value > 500.0)
+                            currentAbove500 = true;
+                        if (double.TryParse(readSet.ReadRangePara_Max_DV(0, GroupNO), out value) && value > 500.0)
+                            maxAbove500 = true;
+                        if (double.TryParse(readSet.ReadRangePara_Max_DV(0, 0), out value) && value > 500.0)
+                            maxAbove500 = true;
+                        if (maxAbove500) {
                             // A type-0 drive with both the current and the maximum above 500 is
                             // treated as type 9. The recorded firmware version then comes from the
                             // parameter file rather than from the DSP.
-                            if (drive1.driveType == 0) {
-                                if (flag2) {
-                                    drive1.driveType = 9;
-                                    this.DriveFirmwareVersion = drive1.GetParaFileVersion();
+                            if (readSet.driveType == 0) {
+                                if (currentAbove500) {
+                                    readSet.driveType = 9;
+                                    this.DriveFirmwareVersion = readSet.GetParaFileVersion();
                                 } else {
                                     int ParaNO_1 = 2;
                                     int GroupNO_1 = 0;
-                                    drive1.Get_ParaIndex(ref ParaNO_1, 26, ref GroupNO_1);
-                                    drive1.ModifyParaSet(ParaNO_1 - 1, GroupNO_1, false);
+                                    readSet.Get_ParaIndex(ref ParaNO_1, 26, ref GroupNO_1);
+                                    readSet.ModifyParaSet(ParaNO_1 - 1, GroupNO_1, false);
                                     this.DriveFirmwareVersion = dspVersion;
                                 }
                             } else {
                                 int ParaNO_1 = 2;
                                 int GroupNO_1 = 0;
-                                drive1.Get_ParaIndex(ref ParaNO_1, 26, ref GroupNO_1);
-                                drive1.ModifyParaSet(ParaNO_1 - 1, GroupNO_1, false);
-                                if (flag2) {
+                                readSet.Get_ParaIndex(ref ParaNO_1, 26, ref GroupNO_1);
+                                readSet.ModifyParaSet(ParaNO_1 - 1, GroupNO_1, false);
+                                if (currentAbove500) {
                                     // Clearing CloneData stops UploadCloneDataToDrive from sending
                                     // stale clone frames, because that method returns false when
                                     // CloneData is null.
@@ -289,31 +281,31 @@ namespace OptiStore {
                     // Groups 5 and 6 only exist on firmware 2.00 and later. UploadFromPDAToDrive
                     // uses this flag to decide whether to send them.
                     if (dspVersion >= 200)
-                        drive1.group5_6_Valid = true;
+                        readSet.group5_6_Valid = true;
                     else
-                        drive1.group5_6_Valid = false;
-                    this.ParaSet = drive1;
+                        readSet.group5_6_Valid = false;
+                    this.ParaSet = readSet;
                     this.SetDriveTypeText(this.ParaSet.Get_PowerRatingText());
                     this.DrawDriveTypeLabel(this.ParaSet.driveType, this.ParaSet.IsSinglePhaseDrive());
                     this.Text = this.ParaSet.fileName;
                     this.ParaSet.modified = true;
                 } else if (this.AbortDownload) {
                     this.SetStatusBarText("Parameter transfer from Drive to PC cancelled by user.");
-                    int num3 = (int)System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC cancelled.\n", "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC cancelled.\n", "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 } else {
                     this.SetStatusBarText("Parameter transfer from Drive to PC failed.");
-                    int num3 = (int)System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC failed.\n" + errorString, "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    System.Windows.Forms.MessageBox.Show("Parameter transfer from Drive to PC failed.\n" + errorString, "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 }
                 this.CloseParaTransferInterface();
                 this.Comms_in_process = false;
                 this.RedrawComboBoxListView(1, 1);
                 this.toolStripButton_CancelTransfer.Enabled = false;
-                return flag1;
+                return success;
             } catch (System.Exception ex) {
                 this.toolStripButton_CancelTransfer.Enabled = false;
                 this.CloseParaTransferInterface();
                 this.Comms_in_process = false;
-                int num2 = (int)System.Windows.Forms.MessageBox.Show(ex.Message, "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                System.Windows.Forms.MessageBox.Show(ex.Message, "OptiStore V3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return false;
             }
         }
@@ -324,31 +316,28 @@ namespace OptiStore {
         /// progress. A reply of 0 or 3 counts as success, and any other reply aborts with false.
         /// </summary>
         private bool UploadCloneDataToDrive(SerialCommunication SerialComm, int TargetDriveAddress, bool SynMessExist) {
-            string RXmessage = (string)null;
-            int num1 = 0;
+            string RXmessage = null;
+            int progress = 0;
             if (this.CloneData == null)
                 return false;
-            int index1;
-            for (index1 = 0; index1 < this.CloneData.GetLength(0); ++index1) {
-                this.DisplayProgress(true, num1, "");
-                if (this.CloneData[index1] != null) {
-                    if ('0' != this.CloneData[index1][0]) {
-                        int num2 = SerialComm.CommunicateWithDrive_OPBusPlus(TargetDriveAddress, 7, this.CloneData[index1], ref RXmessage, 5, SynMessExist);
-                        if (num2 == 0)
-                            ++num1;
-                        else if (3 == num2)
-                            ++num1;
+            for (int frame = 0; frame < this.CloneData.GetLength(0); ++frame) {
+                this.DisplayProgress(true, progress, "");
+                if (this.CloneData[frame] != null) {
+                    if ('0' != this.CloneData[frame][0]) {
+                        int result = SerialComm.CommunicateWithDrive_OPBusPlus(TargetDriveAddress, 7, this.CloneData[frame], ref RXmessage, 5, SynMessExist);
+                        if (result == 0)
+                            ++progress;
+                        else if (3 == result)
+                            ++progress;
                         else
                             return false;
                     }
                 } else {
-                    this.DisplayProgress(true, ++num1, "");
+                    this.DisplayProgress(true, ++progress, "");
                 }
             }
-            int num3 = num1 + 1;
-            this.DisplayProgress(true, num3, "");
-            int num4 = SerialComm.WriteCompletedFlagToODPDrive(TargetDriveAddress, SynMessExist);
-            if (num4 != 0)
+            this.DisplayProgress(true, progress + 1, "");
+            if (SerialComm.WriteCompletedFlagToODPDrive(TargetDriveAddress, SynMessExist) != 0)
                 return false;
             return true;
         }
@@ -360,22 +349,20 @@ namespace OptiStore {
         /// the cancel button enabled.
         /// </summary>
         private bool UploadFromPDAToDrive(SerialCommunication SerialComm, int TargetDriveAddress, bool SynMessExist, int DSPVersion, int DriveType, MainForm main) {
-            int num1 = 0;
-            string RtnStr = (string)null;
+            int progress = 0;
+            string RtnStr = null;
             this.toolStripButton_CancelTransfer.Enabled = true;
-            for (int index1 = 0; index1 < 4; ++index1) {
-                int num2 = index1 + 1;
-                int GroupIndex = index1;
-                for (int index2 = 0; index2 < this.ParaSet.ReadRangePara_Number(GroupIndex); ++index2) {
+            for (int GroupIndex = 0; GroupIndex < 4; ++GroupIndex) {
+                int groupNO = GroupIndex + 1;
+                for (int ParaIndex = 0; ParaIndex < this.ParaSet.ReadRangePara_Number(GroupIndex); ++ParaIndex) {
                     if (main.AbortDownload)
                         return false;
-                    this.DisplayProgress(true, num1++, "");
-                    int ParaIndex = index2;
+                    this.DisplayProgress(true, progress++, "");
                     int paraNO = this.ParaSet.ReadRangePara_ParaNO(GroupIndex, ParaIndex);
                     // Drive type 1 only transfers parameters 1 and 2 of group 4. The same filter
                     // is applied to list parameters below, so the range and list passes stay
                     // consistent.
-                    if (this.ParaSet.Judge_TransferPara_DownloadParaSet(num2, paraNO, DSPVersion) && (DriveType != 1 || num2 != 4 || paraNO <= 2)) {
+                    if (this.ParaSet.Judge_TransferPara_DownloadParaSet(groupNO, paraNO, DSPVersion) && (DriveType != 1 || groupNO != 4 || paraNO <= 2)) {
                         RtnStr = "";
                         this.ParaSet.Convert_RangePara_DV_IV(GroupIndex, ParaIndex, DSPVersion);
                         short data = (short)this.ParaSet.ReadRangePara_Current_IV(GroupIndex, ParaIndex);
@@ -385,76 +372,75 @@ namespace OptiStore {
                         if (DSPVersion < 220) {
                             // Before firmware 2.00, group 3 parameter 1 is capped at 100.
                             // Parameter 2 is capped at 200 and raised from 0 to 1.
-                            if (DSPVersion < 200 && num2 == 3) {
+                            if (DSPVersion < 200 && groupNO == 3) {
                                 if (paraNO == 1) {
-                                    if ((int)data > 100)
-                                        data = (short)100;
+                                    if (data > 100)
+                                        data = 100;
                                 } else if (paraNO == 2) {
-                                    if ((int)data > 200)
-                                        data = (short)200;
-                                    else if ((int)data == 0)
-                                        data = (short)1;
+                                    if (data > 200)
+                                        data = 200;
+                                    else if (data == 0)
+                                        data = 1;
                                 }
                             }
-                            if (num2 == 1 && paraNO == 7) {
-                                if ((int)data == 0)
+                            if (groupNO == 1 && paraNO == 7) {
+                                if (data == 0)
                                     data = System.Convert.ToInt16(this.ParaSet.ReadRangePara_Default_DV(GroupIndex, ParaIndex));
-                            } else if (num2 == 2) {
+                            } else if (groupNO == 2) {
                                 // Parameters 31 and 34 are divided by 10 for these versions.
                                 // Because this is integer division, the remainder is lost: 157 is
                                 // sent as 15.
                                 if (paraNO == 31 || paraNO == 34)
-                                    data /= (short)10;
+                                    data /= 10;
                                 else if (paraNO == 32) {
                                     // Parameter 32 is clamped to the range 0 to 1000. Below
                                     // firmware 1.04 it is further capped at 500.
-                                    if ((int)data < 0)
-                                        data = (short)0;
-                                    else if ((int)data > 1000)
-                                        data = (short)1000;
-                                    if (DSPVersion < 104 && (int)data > 500)
-                                        data = (short)500;
+                                    if (data < 0)
+                                        data = 0;
+                                    else if (data > 1000)
+                                        data = 1000;
+                                    if (DSPVersion < 104 && data > 500)
+                                        data = 500;
                                 }
                             }
                             if (DriveType != 1) {
                                 // Group 4 parameter 5 takes extra group-0 index 5 when groups 5
                                 // and 6 are valid, and 5 otherwise.
-                                if (num2 == 4 && paraNO == 5)
+                                if (groupNO == 4 && paraNO == 5)
                                     data = !this.ParaSet.group5_6_Valid ? (short)5 : (short)this.ParaSet.ReadExtraPara_IV(0, 5);
-                            } else if (num2 == 2 && paraNO == 16)
-                                data = (short)0;
+                            } else if (groupNO == 2 && paraNO == 16)
+                                data = 0;
                         } else if (DSPVersion < 221) {
                             if (DriveType == 1) {
-                                if (num2 == 2 && paraNO == 16)
-                                    data = (short)0;
-                            } else if (num2 == 4 && paraNO == 5 && (int)data == 0)
+                                if (groupNO == 2 && paraNO == 16)
+                                    data = 0;
+                            } else if (groupNO == 4 && paraNO == 5 && data == 0)
                                 data = System.Convert.ToInt16(this.ParaSet.ReadRangePara_Default_DV(GroupIndex, ParaIndex));
                         }
                         // Group 2 parameter 27 is always written as the target drive's own
                         // address, whatever the set holds. A set loaded from another drive
                         // therefore does not change the address.
-                        int num3 = num2 != 2 || paraNO != 27 ? SerialComm.WriteParamToODPDrive(TargetDriveAddress, num2, paraNO, data, ref RtnStr, SynMessExist) : SerialComm.WriteParamToODPDrive(TargetDriveAddress, num2, paraNO, (short)TargetDriveAddress, ref RtnStr, SynMessExist);
-                        if (num3 != 0) {
+                        int result = groupNO != 2 || paraNO != 27 ? SerialComm.WriteParamToODPDrive(TargetDriveAddress, groupNO, paraNO, data, ref RtnStr, SynMessExist) : SerialComm.WriteParamToODPDrive(TargetDriveAddress, groupNO, paraNO, (short)TargetDriveAddress, ref RtnStr, SynMessExist);
+                        if (result != 0) {
                             this.toolStripButton_CancelTransfer.Enabled = false;
                             return false;
                         }
                     }
                 }
-                for (int index2 = 0; index2 < this.ParaSet.ReadListPara_Number(GroupIndex); ++index2) {
+                for (int ParaIndex = 0; ParaIndex < this.ParaSet.ReadListPara_Number(GroupIndex); ++ParaIndex) {
                     if (main.AbortDownload)
                         return false;
-                    this.DisplayProgress(true, num1++, "");
-                    int ParaIndex = index2;
+                    this.DisplayProgress(true, progress++, "");
                     int paraNO = this.ParaSet.ReadListPara_ParaNO(GroupIndex, ParaIndex);
-                    if (!this.ParaSet.ReadListPara_ReadOnly(GroupIndex, ParaIndex) && this.ParaSet.Judge_TransferPara_DownloadParaSet(num2, paraNO, DSPVersion) && (DriveType != 1 || num2 != 4 || paraNO <= 2)) {
+                    if (!this.ParaSet.ReadListPara_ReadOnly(GroupIndex, ParaIndex) && this.ParaSet.Judge_TransferPara_DownloadParaSet(groupNO, paraNO, DSPVersion) && (DriveType != 1 || groupNO != 4 || paraNO <= 2)) {
                         RtnStr = "";
-                        short internalValue_VersionCompatibleUpdate = this.GetListInternalValue_VersionCompatible_Update(num2, paraNO, GroupIndex, ParaIndex, DSPVersion, DriveType);
+                        short internalValue_VersionCompatibleUpdate = this.GetListInternalValue_VersionCompatible_Update(groupNO, paraNO, GroupIndex, ParaIndex, DSPVersion, DriveType);
                         // Before firmware 2.21, list parameter 30 in group 2 only accepts indexes
                         // 0 to 2, so anything higher is sent as 0.
-                        if (DSPVersion < 221 && num2 == 2 && (paraNO == 30 && (int)internalValue_VersionCompatibleUpdate > 2))
+                        if (DSPVersion < 221 && groupNO == 2 && (paraNO == 30 && internalValue_VersionCompatibleUpdate > 2))
                             internalValue_VersionCompatibleUpdate = (short)0;
-                        int num3 = SerialComm.WriteParamToODPDrive(TargetDriveAddress, num2, paraNO, internalValue_VersionCompatibleUpdate, ref RtnStr, SynMessExist);
-                        if (num3 != 0) {
+                        int result = SerialComm.WriteParamToODPDrive(TargetDriveAddress, groupNO, paraNO, internalValue_VersionCompatibleUpdate, ref RtnStr, SynMessExist);
+                        if (result != 0) {
                             this.toolStripButton_CancelTransfer.Enabled = false;
                             return false;
                         }
@@ -465,35 +451,32 @@ namespace OptiStore {
             // group 5/6 writes. A single frame of 'F', '0' and the hex value 0000 is sent in place
             // of the completed-flag write, and the method returns here.
             if (DSPVersion < 200 || !this.ParaSet.group5_6_Valid) {
-                this.DisplayProgress(true, ++num1, "");
+                this.DisplayProgress(true, ++progress, "");
                 RtnStr = "";
-                string str1 = string.Format("{0:X4}", (object)0);
-                string str2 = string.Concat((object)'F');
-                string formattedMessage = str2 + (object)'0' + str1;
-                int num2 = SerialComm.CommunicateWithDrive_OPBusPlus(TargetDriveAddress, 7, formattedMessage, ref RtnStr, 5, SynMessExist);
-                if (num2 != 0) {
+                string formattedMessage = "F0" + string.Format("{0:X4}", 0);
+                int result = SerialComm.CommunicateWithDrive_OPBusPlus(TargetDriveAddress, 7, formattedMessage, ref RtnStr, 5, SynMessExist);
+                if (result != 0) {
                     this.toolStripButton_CancelTransfer.Enabled = false;
                     return false;
                 }
                 this.toolStripButton_CancelTransfer.Enabled = false;
                 return true;
             }
-            for (int index1 = 0; index1 < 2; ++index1) {
-                int index2 = index1 + 5;
-                for (int index3 = index1, index4 = 0; index4 < this.ParaSet.ReadExtraPara_Number(index3); ++index4) {
-                    this.DisplayProgress(true, ++num1, "");
-                    int ParaIndex = index4;
-                    int num2 = index4 + 1;
+            for (int extraGroup = 0; extraGroup < 2; ++extraGroup) {
+                int groupNO = extraGroup + 5;
+                for (int ParaIndex = 0; ParaIndex < this.ParaSet.ReadExtraPara_Number(extraGroup); ++ParaIndex) {
+                    this.DisplayProgress(true, ++progress, "");
+                    int paraNO = ParaIndex + 1;
                     RtnStr = "";
-                    short data = (short)this.ParaSet.ReadExtraPara_IV(index3, ParaIndex);
+                    short data = (short)this.ParaSet.ReadExtraPara_IV(extraGroup, ParaIndex);
                     // Before firmware 2.20, every drive type except 1 stores extra group-0 values
                     // in different places than the set holds them. This undoes the shifts made
                     // after a read in ReadParamsFromDrive: index 2 is divided by 10 again, index 4
                     // takes the current value of range parameter (3,2), and index 5 takes extra
                     // index 4.
-                    if (DSPVersion < 220 && DriveType != 1 && index3 == 0) {
+                    if (DSPVersion < 220 && DriveType != 1 && extraGroup == 0) {
                         if (ParaIndex == 2)
-                            data /= (short)10;
+                            data /= 10;
                         else if (ParaIndex == 4)
                             data = (short)this.ParaSet.ReadRangePara_Current_IV(3, 2);
                         else if (ParaIndex == 5)
@@ -502,17 +485,15 @@ namespace OptiStore {
                     // The frame is the group digit, then the parameter digit, then the value as 4
                     // hex digits. For example, group 5 parameter 3 with value 20 gives "530014".
                     // Negative values are formatted as their two's-complement 16-bit form.
-                    string str1 = string.Format("{0:X4}", (object)data);
-                    string str2 = string.Concat((object)(char)(48 + index2));
-                    string formattedMessage = str2 + (object)(char)(48 + num2) + str1;
-                    int num3 = SerialComm.CommunicateWithDrive_OPBusPlus(TargetDriveAddress, 7, formattedMessage, ref RtnStr, 5, SynMessExist);
-                    if (num3 != 0) {
+                    string formattedMessage = string.Concat((char)(48 + groupNO), (char)(48 + paraNO), string.Format("{0:X4}", data));
+                    int result = SerialComm.CommunicateWithDrive_OPBusPlus(TargetDriveAddress, 7, formattedMessage, ref RtnStr, 5, SynMessExist);
+                    if (result != 0) {
                         // A reply code of 3 ends the current extra group early without failing.
                         // The progress counter skips the unsent entries so that the bar still
                         // reaches its total. For example, 10 entries with a stop at index 3 adds
                         // 6.
-                        if (3 == num3) {
-                            num1 += this.ParaSet.ReadExtraPara_Number(index3) - index4 - 1;
+                        if (3 == result) {
+                            progress += this.ParaSet.ReadExtraPara_Number(extraGroup) - ParaIndex - 1;
                             break;
                         }
                         this.toolStripButton_CancelTransfer.Enabled = false;
@@ -520,9 +501,8 @@ namespace OptiStore {
                     }
                 }
             }
-            this.DisplayProgress(true, ++num1, "");
-            int num4 = SerialComm.WriteCompletedFlagToODPDrive(TargetDriveAddress, SynMessExist);
-            if (num4 != 0) {
+            this.DisplayProgress(true, ++progress, "");
+            if (SerialComm.WriteCompletedFlagToODPDrive(TargetDriveAddress, SynMessExist) != 0) {
                 this.toolStripButton_CancelTransfer.Enabled = false;
                 return false;
             }

@@ -1749,9 +1749,9 @@ namespace OptiStore
                                 }
                                 else
                                 {
-                                    int num1 = ParaSetInformation.Pfactor;
-                                    int num2;
-                                    Get_S_P_Factor(out num2);
+                                    int InitialPfactor = ParaSetInformation.Pfactor;
+                                    int temp;
+                                    Get_S_P_Factor(out temp);
 
                                     if (HZ == ReadRangePara_Unit(0, (int)RI_G1.P101))
                                     {
@@ -1776,15 +1776,15 @@ namespace OptiStore
                                         // When the values are already in rpm, each one is
                                         // converted to Hz and back. This re-expresses it under the
                                         // current P110 setting.
-                                        Convert_rpm_Hz(0, (int)RI_G1.P101, num1);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P101, InitialPfactor);
                                         Convert_Hz_rpm(0, (int)RI_G1.P101, ParaSetInformation.Pfactor);
-                                        Convert_rpm_Hz(0, (int)RI_G1.P102, num1);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P102, InitialPfactor);
                                         Convert_Hz_rpm(0, (int)RI_G1.P102, ParaSetInformation.Pfactor);
-                                        Convert_rpm_Hz(0, (int)RI_G1.P111, num1);
+                                        Convert_rpm_Hz(0, (int)RI_G1.P111, InitialPfactor);
                                         Convert_Hz_rpm(0, (int)RI_G1.P111, ParaSetInformation.Pfactor);
                                         for (int i = (int)RI_G2.P202; i <= (int)RI_G2.P210; i++)
                                         {
-                                            Convert_rpm_Hz(1, i, num1);
+                                            Convert_rpm_Hz(1, i, InitialPfactor);
                                             Convert_Hz_rpm(1, i, ParaSetInformation.Pfactor);
                                         }
                                     }
