@@ -171,7 +171,7 @@ namespace OptiStore
             // Older files store the power index in a different list. The saved text is looked up
             // by value in the current kW list. If no entry matches, the index stays as read. If
             // several match, the last one wins.
-            if (this.ParaFileVersion < 200) //CSDK-229, in V1.xx Q drive, only seventeen size to six size, need convert list index
+            if (this.ParaFileVersion < 200) // In V1.xx Q drive, only seventeen size to six size, need convert list index
             {
                 int normalListIndex = this.ListParameters[1][(int)LI_G2.P240].CurrentIndex;
                 string value = PowerRatingList_kW_V104[normalListIndex];
@@ -213,7 +213,7 @@ namespace OptiStore
 
             // This is the same list index remapping as the new-format path. It uses the kW text
             // even when the unit is HP.
-            if (this.ParaFileVersion < 200) //CSDK-229, in V1.xx Q drive, only seventeen size to six size, need convert list index
+            if (this.ParaFileVersion < 200) // In V1.xx Q drive, only seventeen size to six size, need convert list index
             {
                 int normalListIndex = this.ListParameters[1][(int)LI_G2.P240].CurrentIndex;
                 string value = PowerRatingList_kW_V104[normalListIndex];
@@ -1830,7 +1830,7 @@ namespace OptiStore
                                     // its RatingData value. The test uses the kW text, so it also
                                     // works when HP is shown.
                                     if ("Size 2 3.7kW 600V 3 phase output" == PowerRatingList_kW[index]) { this.WriteRangePara_Max_DV(0, (int)RI_G1.P108, "6.1"); }
-                                    else { this.WriteRangePara_Max_DV(0, (int)RI_G1.P108, this.RatingData[index][0]); } //Fix CSDK-123
+                                    else { this.WriteRangePara_Max_DV(0, (int)RI_G1.P108, this.RatingData[index][0]); }
                                     // The minimum, current value and default of P1-08 come from
                                     // the RatingData row at the same index as the rating.
                                     this.WriteRangePara_Min_DV(0, (int)RI_G1.P108, this.RatingData[index][1]);
