@@ -100,7 +100,7 @@ namespace OptiStore
 
                 string[] Text = langText.Split(seperator);
                 int i;
-                int kind;
+                int groupIndex;
                 switch (driveType_int)
                 {
                     case 0:
@@ -113,26 +113,27 @@ namespace OptiStore
                     case DriveType.SinglePhaseGP:
                         // Line 0 is the header, so parameter entries start at line 1.
                         int count = 1;
-                        for (kind = 0; kind < 7; kind++)
+                        for (groupIndex = 0; groupIndex < 7; groupIndex++)
                         {
-                            this.ShortDescription[kind] = new string[Para_Drive.Number_AP[kind]];
-                            this.LongDescription[kind] = new string[Para_Drive.Number_AP[kind]];
-                            for (i = 0; i < Para_Drive.Number_AP[kind]; i++)
+                            this.ShortDescription[groupIndex] = new string[Para_Drive.Number_AP[groupIndex]];
+                            this.LongDescription[groupIndex] = new string[Para_Drive.Number_AP[groupIndex]];
+                            for (i = 0; i < Para_Drive.Number_AP[groupIndex]; i++)
                             {
                                 bool search_parameter = true;
                                 try
                                 {
                                     // The first character of an entry's key line is its parameter
-                                    // group number, counted from 1. If it can't be parsed, the
+                                    // group number, counted from 1. Group 0 is held as the seventh
+                                    // group, so its digit 0 counts as 7. If it can't be parsed, the
                                     // entry is taken as belonging to the current group.
                                     int k = (int.Parse(Text[count].Substring(0, 1)));
-                                    if (DriveType.Legacy == kind)
+                                    if ((int)Para_Drive.ParaGroup.Group7 == groupIndex)
                                     {
                                         k += 7;
                                     }
                                     // An entry from another group is stepped over, and the same
                                     // slot is tried again with the next entry (see the i-- below).
-                                    if (k != (kind + 1))
+                                    if (k != (groupIndex + 1))
                                         search_parameter = false;
                                 }
                                 catch (Exception)
@@ -144,8 +145,8 @@ namespace OptiStore
                                     // The pre-increments read the short text on the line after the
                                     // key and the long text on the line after that; "^^^^" is
                                     // removed from the short text.
-                                    this.ShortDescription[kind][i] = Text[++count].Replace("^^^^", "");
-                                    this.LongDescription[kind][i] = Text[++count];
+                                    this.ShortDescription[groupIndex][i] = Text[++count].Replace("^^^^", "");
+                                    this.LongDescription[groupIndex][i] = Text[++count];
                                 }
                                 else
                                     count = count + 2;
@@ -166,8 +167,8 @@ namespace OptiStore
                                     {
                                         if (search_parameter)
                                         {
-                                            this.ShortDescription[kind][i] = Text[++count].Replace("^^^^", "");
-                                            this.LongDescription[kind][i] = Text[++count];
+                                            this.ShortDescription[groupIndex][i] = Text[++count].Replace("^^^^", "");
+                                            this.LongDescription[groupIndex][i] = Text[++count];
                                             count++;
                                         }
                                         else
@@ -181,13 +182,13 @@ namespace OptiStore
                                     // Files that write line breaks as a literal backslash-n have
                                     // those converted. Otherwise bare LF breaks become CRLF for
                                     // Windows controls.
-                                    if (-1 != this.LongDescription[kind][i].IndexOf("\\n"))
+                                    if (-1 != this.LongDescription[groupIndex][i].IndexOf("\\n"))
                                     {
-                                        this.LongDescription[kind][i] = this.LongDescription[kind][i].Replace("\\n", "\r\n");
+                                        this.LongDescription[groupIndex][i] = this.LongDescription[groupIndex][i].Replace("\\n", "\r\n");
                                     }
                                     else
                                     {
-                                        this.LongDescription[kind][i] = this.LongDescription[kind][i].Replace("\n", "\r\n");
+                                        this.LongDescription[groupIndex][i] = this.LongDescription[groupIndex][i].Replace("\n", "\r\n");
                                     }
                                 }
                                 else i--;
