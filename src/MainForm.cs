@@ -569,7 +569,7 @@ namespace OptiStore
 				case 4:
 					type = "GP";
 					break;
-				case 888:
+				case OptiStore.DriveType.E2_Default:
 					// Both branches set the same text, so SinglePhase has no effect on the label.
 					if (SinglePhase == true)
 						type = "E2";

@@ -21,13 +21,13 @@ namespace OptiStore {
                 if (this.SerialComm.SynMess_Listen())
                     detectedType = 0;
                 else if (this.SerialComm.SynMessE2_Listen())
-                    detectedType = 888;
+                    detectedType = DriveType.E2_Default;
                 else
                     detectedType = this.ParaSet.driveType;
                 // The E2 path reads the whole set through Para_E2 and returns early. It never runs
                 // the DSP and I/O version checks, the power rating lookup or the conversions
                 // below.
-                if (detectedType == 888) {
+                if (detectedType == DriveType.E2_Default) {
                     this.Comms_in_process = true;
                     this.toolStripProgressBar1.Maximum = 137;
                     paraE2 = new Para_E2(this.ParaSet.language, "kW", 3);
@@ -231,7 +231,7 @@ namespace OptiStore {
                     // parameter 9 are both checked, and either one sets the flag. The result
                     // decides whether type 0 is re-typed as 9 and which firmware version the form
                     // records. Types 888 and 9 skip the check.
-                    if (readSet.driveType != 888 && 9 != readSet.driveType) {
+                    if (readSet.driveType != DriveType.E2_Default && 9 != readSet.driveType) {
                         currentAbove500 = false;
                         maxAbove500 = false;
                         int ParaNO = 1;
@@ -693,7 +693,7 @@ namespace OptiStore {
                 case 4:
                     ParaSet = new Para_GP(ParaSet.language, ParaSet.powerUnit);
                     break;
-                case 888:
+                case DriveType.E2_Default:
                     ParaSet = new Para_E2(ParaSet.language, ParaSet.powerUnit, (ParaSet.IsSinglePhaseDrive() ? 1 : 3));
                     DriveFirmwareVersion = ParaSet.IsSinglePhaseDrive() ? 103 : 103;
                     break;

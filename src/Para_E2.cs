@@ -3657,7 +3657,7 @@ namespace OptiStore
             /**************************************************************************************
             							ID Information
             **************************************************************************************/
-            ParaSetInformation.DriveType = 888; // Doesn't exist for E2
+            ParaSetInformation.DriveType = OptiStore.DriveType.E2_Default; // Doesn't exist for E2
 
             int i;
 
