@@ -388,12 +388,8 @@ namespace OptiStore
                     else
                         status.DisplayedText = currentText + "\t\tPlease POWER DOWN the drive\r\n";
                     System.Threading.Thread.Sleep(100);
-                    Application.DoEvents();
-                    if (AbortDownload)
-                    {
-                        MessageBox.Show("Firmware update cancelled.");
+                    if (FirmwareWaitCancelled())
                         return;
-                    }
                 }
                 status.DisplayedText = currentText + "Drive Power Down... \t\tDone\r\n";
                 currentText = status.DisplayedText;
@@ -413,12 +409,8 @@ namespace OptiStore
                     else
                         status.DisplayedText = currentText + "\tPlease POWER UP the drive\r\n";
                     System.Threading.Thread.Sleep(100);
-                    Application.DoEvents();
-                    if (AbortDownload)
-                    {
-                        MessageBox.Show("Firmware update cancelled.");
+                    if (FirmwareWaitCancelled())
                         return;
-                    }
                 }
                 toolStripButton_CancelTransfer.Enabled = false;
                 status.DisplayedText = currentText + "Drive Power Up... \t\t\tDone\r\n";
@@ -496,6 +488,18 @@ namespace OptiStore
             m.DisplayedText += additionalText;
             if (!m.Visible)
                 m.Show(this);
+        }
+
+        /// <summary>
+        /// Lets the Cancel button through while a firmware update waits for the drive's power
+        /// cycle, and tells the user when it was pressed.
+        /// </summary>
+        bool FirmwareWaitCancelled()
+        {
+            Application.DoEvents();
+            if (AbortDownload)
+                MessageBox.Show("Firmware update cancelled.");
+            return AbortDownload;
         }
 
         /// <summary>

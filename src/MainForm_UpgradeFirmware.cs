@@ -628,11 +628,9 @@ namespace OptiStore
                             else
                                 dlg.DisplayedText = beforedialog + "\t\tPlease POWER DOWN the drive\r\n";
                             System.Threading.Thread.Sleep(100);
-                            System.Windows.Forms.Application.DoEvents();
-                            if (AbortDownload)
+                            if (FirmwareWaitCancelled())
                             {
                                 toolStripButton_CancelTransfer.Enabled = prevCancelButtonState;
-                                MessageBox.Show("Firmware update cancelled.");
                                 return;
                             }
                         }
@@ -654,11 +652,9 @@ namespace OptiStore
                             else
                                 dlg.DisplayedText = beforedialog + "\tPlease POWER UP the drive\r\n";
                             System.Threading.Thread.Sleep(100);
-                            System.Windows.Forms.Application.DoEvents();
-                            if (AbortDownload)
+                            if (FirmwareWaitCancelled())
                             {
                                 toolStripButton_CancelTransfer.Enabled = prevCancelButtonState;
-                                MessageBox.Show("Firmware update cancelled.");
                                 return;
                             }
                         }
