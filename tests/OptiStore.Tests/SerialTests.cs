@@ -406,8 +406,9 @@ namespace OptiStore.Tests
                     finally
                     {
                         cancel.Dispose();
-                        // Mono's next file dialog would open in this folder; the update tests save to the current one
-                        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("RemoveClassValue", All).Invoke(null, new object[] { "FileDialog", "LastFolder" });
+                        // Mono's file dialogs keep this folder and file for the next dialog, also in a later run;
+                        // the update tests save to the current folder
+                        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("RemoveClass", All).Invoke(null, new object[] { "FileDialog" });
                     }
                 }
                 finally { Close(form); }
