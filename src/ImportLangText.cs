@@ -560,13 +560,19 @@ namespace OptiStore
         }
 
         /// <summary>
-        /// This is the reverse mapping, used when building a file name from a displayed name. Only
-        /// the Russian name is translated; every other name passes through unchanged.
+        /// This is the reverse mapping, used when building a file name from a displayed name. Any
+        /// name not listed passes through unchanged.
         /// </summary>
         public static string DisplayNameToFilenameLang(string file)
         {
             switch (file)
             {
+                case "Español":
+                    return "Espaol";
+                case "Français":
+                    return "Franais";
+                case "Português":
+                    return "Portugus";
                 case "русский":
                     return "Russian";
                 default:

@@ -170,6 +170,18 @@ namespace OptiStore.Tests
             Assert.Equal("Beschleunigungszeit", set.ListView_ParameterSet_CreateItems(1)[2].SubItems[2].Text);
             Assert.False(set.Load("ParameterDescription3.0_E2 Deutsch\r\n", ref err));
             Assert.Equal("Language file head information incorrect.", err);
+            // a file name without the accent is listed under the accented name and loads by that name
+            string espaol = Path.Combine(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "ODP")).FullName, "Para_text_ODP_Espaol.txt");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ODP", "Para_text_ODP_Deutsch.txt"), espaol, true);
+            try
+            {
+                Assert.Contains("Español", ImportLangText.GetLanguageList(DriveType.ThreePhaseGP));
+                Assert.Equal("Maximale Drehzahl", new Para_3GV("Español", "kW").ReadShortDescription(0, 0));
+            }
+            finally
+            {
+                File.Delete(espaol);
+            }
         }
 
         private class LanguageProbe : Para_3GV
